@@ -1,0 +1,76 @@
+using System.Collections;
+using UnityEngine;
+using Utils;
+using Random = UnityEngine.Random;
+
+public class Bird : MonoBehaviour {
+    public Animator animator;
+    private FensaviaTween tween;
+    private bool blockStandartAnim;
+
+    private readonly float[] angels = {0, 90, 180, 270};
+
+    private void Awake() {
+        tween = gameObject.AddComponent<FensaviaTween>();
+    }
+
+    private void Start() {
+        StartCoroutine(animate());
+    }
+
+    private IEnumerator animate() {
+        while (!blockStandartAnim) {
+            yield return new WaitForSeconds(Random.Range(0.5f, 1.5f));
+            if (blockStandartAnim) break;
+            #if UNITY_EDITOR
+            debug.Log("bird animate");
+            #endif
+            var angle = angels[Random.Range(0, angels.Length)];
+            transform.eulerAngles = new Vector3(0, angle, 0);
+        }
+    }
+
+    public void playFlying() {
+        blockStandartAnim = true;
+        animator.SetTrigger("fly");
+
+        Vector3 movementVector;
+        var x = transform.position.x;
+        var z = transform.position.z;
+        if (Random.value > 0.5f) {
+            x = Random.Range(x - 10, x + 10);
+            z = Random.value > 0.5f ? z + 20 : z - 20;
+        } else {
+            z = Random.Range(z - 10, z + 10);
+            x = Random.value > 0.5f ? x + 20 : x - 20;
+        }
+        movementVector = new Vector3(x, 4, z);
+
+        transform.LookAt(movementVector + transform.position);
+        var posRotX = transform.eulerAngles.y - 90;
+        transform.rotation = Quaternion.Euler(new Vector3(0, posRotX, 0));
+        tween.MoveTo(FensaviaTween.Hash("x", movementVector.x, "y", movementVector.y, "z", movementVector.z, "time", 2f),
+            destroy);
+    }
+
+    private Vector3 moveCoordInits(float scale1, float coord2_1, float coord2_2) {
+        var coord2_3 = Random.value > 0.5f ? coord2_1 : coord2_2;
+        var coord2_4 = Random.Range(0, scale1);
+        return new Vector3(coord2_4, 4, coord2_3);
+    }
+
+    private void destroy() {
+        gameObject.SetActive(false);
+    }
+
+    private void OnTriggerEnter(Collider other) {
+        switch (other.tag) {
+            case "GrassCutter":
+            case "Explosion":
+            case "BulletDroneGun":
+                playFlying();
+                AchievementsGame.AchievementsManager.RegisterAction("SCARED_BIRDS");
+                break;
+        }
+    }
+}

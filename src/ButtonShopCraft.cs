@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour of its own.
+/// </summary>
+public class ButtonShopCraft : MonoBehaviour
+{
+    public ButtonShopCraft()
+    {
+    } // constructor
+}

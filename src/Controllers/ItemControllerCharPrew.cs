@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Controllers{
+	/// <summary>
+	/// Empty component with no fields or methods.
+	/// </summary>
+	public class ItemControllerCharPrew : MonoBehaviour {
+	}
+}

@@ -1,0 +1,11 @@
+namespace Data
+{
+    using UnityEngine;
+
+    /// <summary>
+    /// Empty component with no fields or methods.
+    /// </summary>
+    public class DroneData : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the triple-shot gun behaviour unchanged.
+/// </summary>
+public class GunForceFiled : GunTrippleShot
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using Data;
+using UnityEngine.UI;
+using MyGUI;
+using MyGUI.Controllers;
+
+public class ItemBuyGun : MonoBehaviour {
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using Data;
+using UnityEngine.UI;
+using MyGUI;
+using MyGUI.Controllers;
+
+public class ItemGun : MonoBehaviour {
+
+}

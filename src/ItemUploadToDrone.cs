@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component with no fields or methods; it adds no behaviour to the object it sits on.
+/// </summary>
+public class ItemUploadToDrone : MonoBehaviour {
+
+}

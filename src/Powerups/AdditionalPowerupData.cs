@@ -1,0 +1,4 @@
+namespace Powerups {
+	public class AdditionalPowerupData {
+	}
+}

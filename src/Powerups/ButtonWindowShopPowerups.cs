@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Powerups {
+	public class ButtonWindowShopPowerups : MonoBehaviour {
+	}
+}

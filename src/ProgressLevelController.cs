@@ -1,0 +1,4 @@
+/// <summary>
+/// Empty class with no members.
+/// </summary>
+public class ProgressLevelController { }

@@ -1,0 +1,10 @@
+using Controls;
+using UnityEngine;
+using Utils.Delegates;
+
+/// <summary>
+/// Component with no members.
+/// </summary>
+public class ResourceManager : MonoBehaviour {
+
+}

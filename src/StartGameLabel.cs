@@ -1,0 +1,72 @@
+using UnityEngine;
+using Controls;
+using Utils;
+
+public class StartGameLabel : MonoBehaviour {
+  [SerializeField]
+  private GameObject buttonsPC;
+  [SerializeField]
+  private GameObject joystickPC;
+  [SerializeField]
+  private GameObject[] joysticks;
+  [SerializeField]
+  private PauseScreen pauseScreen;
+  private static StartGameLabel root;
+
+  #region UNITY
+
+  /// <summary>
+  /// Until this Awake runs, Show and Hide do nothing because root is null.
+  /// </summary>
+  private void Awake() {
+    root = this;
+    changeControllerSkin();
+  }
+
+  /// <summary>
+  /// Exactly one of the two skins is active. joystickPC is expected whenever buttonsPC is assigned.
+  /// </summary>
+  private void changeControllerSkin() {
+    if (buttonsPC == null)
+      return;
+
+    buttonsPC.SetActive(!ControlManager.CurrentControllerIsGamepad());
+    joystickPC.SetActive(ControlManager.CurrentControllerIsGamepad());
+  }
+
+  /// <summary>
+  /// The close command opens pause only while this label is enabled.
+  /// </summary>
+  private void OnEnable() {
+    EventManager.AddEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, changeControllerSkin);
+    ControlManager.AddListener(ControlManager.CommandType.close, showPauseScreen);
+  }
+  private void OnDisable() {
+    ControlManager.RemoveListener(ControlManager.CommandType.close, showPauseScreen);
+  }
+  #endregion
+  public static void Show() {
+    SetState(true);
+  }
+  public static void Hide() {
+    SetState(false);
+  }
+  /// <summary>
+  /// Toggling the GameObject also runs OnEnable and OnDisable, which adds or removes the close
+  /// listener.
+  /// </summary>
+  private static void SetState(bool visibleState) {
+    if (root == null)
+      return;
+    root.gameObject.SetActive(visibleState);
+  }
+
+  /// <summary>
+  /// Pause is suppressed only when both windows are open at once.
+  /// </summary>
+  private void showPauseScreen() {
+    if (WindowMessage.Opened && WindowNewRank.Opened)
+      return;
+    pauseScreen.showPause();
+  }
+}
