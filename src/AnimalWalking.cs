@@ -39,7 +39,7 @@ public class AnimalWalking : MonoBehaviour {
     private bool isBackStep;
     protected bool going;
 
-    private event Delegates.Callback ListenerReachedPoint;
+    private event Utils.Delegates.Callback ListenerReachedPoint;
 
     private void Awake() {
         // One cached realtime wait, reset before each use, so no new object is made each time a
@@ -65,7 +65,7 @@ public class AnimalWalking : MonoBehaviour {
 
     protected virtual void Init() { }
 
-    public void AddReachedPoinListener(Delegates.Callback listener) {
+    public void AddReachedPoinListener(Utils.Delegates.Callback listener) {
         ListenerReachedPoint += listener;
     }
 

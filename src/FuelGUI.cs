@@ -1,5 +1,4 @@
 using Controls;
-using MH.Sound;
 using Powerups;
 using UnityEngine;
 

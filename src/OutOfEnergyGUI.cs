@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Data;
 using UnityEngine.Events;
-using Facebook.Unity;
 using System.Collections.Generic;
 using MyGUI.Controllers;
 

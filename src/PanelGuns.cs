@@ -1,6 +1,5 @@
 using UnityEngine;
 using MyGUI.Controllers;
-using MyGUI.Controllers.PanelGun;
 using UnityEngine.Events;
 using Data;
 using MyGUI;

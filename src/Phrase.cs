@@ -5,6 +5,7 @@ public class Phrase
 {
 	public const string LANGUAGE = "language";
 	public const string UPDATE_LANGUAGE = "updateLanguage";
+	public const int RECORD = 161;
 
 	/// <summary>
 	/// Belarusian and Ukrainian share the Russian table; any language not listed here falls back to

@@ -65,7 +65,7 @@ public class ProgressbarStrip : MonoBehaviour
         progressStrip.fillAmount = _progress;
     }
 
-    public void progress(int num, int total, bool withAnimation, float timeAnim)
+    public void progress(int num, int total, bool withAnimation, float timeAnim = 0f)
     {
         progress((float)num / (float)total, withAnimation, timeAnim); 
     }

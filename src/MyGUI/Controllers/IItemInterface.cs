@@ -1,0 +1,9 @@
+namespace MyGUI.Controllers
+{
+	public interface IItemInterface
+	{
+		void init(IMenuGUIController menu);
+		void select();
+		void dispatchSelect();
+	}
+}

@@ -1,0 +1,7 @@
+namespace MyGUI.Controllers
+{
+	public interface IMenuGUIController
+	{
+		void selectThisItem(IItemInterface item);
+	}
+}
