@@ -94,6 +94,8 @@ namespace Example
                     if (IsWindow(c.GetType())) lines.Add("window " + go.name);
                     Text text = c as Text;
                     if (text != null && text.enabled && text.text.Length > 0) lines.Add(go.name + ": " + text.text);
+                    Button button = c as Button;
+                    if (button != null && button.enabled && button.interactable) lines.Add("button " + go.name);
                 }
             }
             return lines;

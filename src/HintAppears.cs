@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class HintAppears : MonoBehaviour {
 
-	Dictionary<int,int> phrases;
+	Dictionary<int,int> phrases = new Dictionary<int,int>();
     const string HINT_ENERGY_APPEARS_SHOWED="HINT_APPEARS_SHOWED";
 
     [SerializeField]Text label;
@@ -18,7 +18,7 @@ public class HintAppears : MonoBehaviour {
             Hide();
             return;
         }
-        // Nothing in this class assigns phrases, so it must be set before this Awake runs.
+        // No level has a hint in phrases yet, so on any level the hint hides at once.
         if(phrases.ContainsKey((int)LevelManager.CurrentLevel)) {
             Show();
         } else {

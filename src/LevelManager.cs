@@ -69,7 +69,7 @@ public class LevelManager {
         OfferBuyHP();
         return false;
       }
-      Utils.PreloaderGame.ShowAndLoadScene((int) CommicsToLevelState.GetSceneNameToCommics(level));
+      PreloaderGame.ShowAndLoadScene((int) CommicsToLevelState.GetSceneNameToCommics(level));
       return false;
     }
 
@@ -129,7 +129,7 @@ public class LevelManager {
     LevelData.CountPlusOneGamingLevel(level, levelType);
     _CurrentLevel = level;
     _CurrentType = levelType;
-    Utils.PreloaderGame.ShowAndLoadScene((int) SceneEntity.Type.Game);
+    PreloaderGame.ShowAndLoadScene((int) SceneEntity.Type.Game);
     return true;
   }
 

@@ -20,6 +20,30 @@ namespace UnityEngine
         [NonSerialized] private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         [NonSerialized] private readonly List<string> triggers = new List<string>();
         [NonSerialized] private int state;
+        private List<ClipEvent> clipEvents = new List<ClipEvent>();
+
+        /// <summary>A call that the animation makes at a moment of a clip (Unity's animation events).</summary>
+        [Serializable]
+        internal class ClipEvent
+        {
+            public string trigger;
+            public float time;
+            public string method;
+        }
+
+        internal void AddClipEvent(string trigger, float time, string method)
+        {
+            clipEvents.Add(new ClipEvent { trigger = trigger, time = time, method = method });
+        }
+
+        /// <summary>Schedules the events of the clip that a trigger (null: entering the default state) plays.</summary>
+        internal void Fire(string trigger)
+        {
+            foreach (ClipEvent e in clipEvents)
+            {
+                if (e.trigger == trigger) Engine.ScheduleAnimationEvent(this, e.time, e.method);
+            }
+        }
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
@@ -29,7 +53,7 @@ namespace UnityEngine
 
         public static int StringToHash(string name) { return name == null ? 0 : name.GetHashCode(); }
 
-        public void SetTrigger(string name) { triggers.Add(name); parameters[name] = true; }
+        public void SetTrigger(string name) { triggers.Add(name); parameters[name] = true; if (isActiveAndEnabled) Fire(name); }
         public void ResetTrigger(string name) { parameters.Remove(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
@@ -68,11 +92,18 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public float time { get; set; }
         public bool mute { get; set; }
-        public bool isPlaying { get; private set; }
+        [NonSerialized] private bool playing;
+        [NonSerialized] private double startedAt;
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; time = 0f; }
-        public void Pause() { isPlaying = false; }
+        /// <summary>A clip plays for its length in real time, or until stopped when it loops.</summary>
+        public bool isPlaying
+        {
+            get { return playing && clip != null && (loop || Engine.RealTime - startedAt < clip.length - time); }
+        }
+
+        public void Play() { playing = true; startedAt = Engine.RealTime; }
+        public void Stop() { playing = false; time = 0f; }
+        public void Pause() { playing = false; }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }

@@ -25,6 +25,7 @@ namespace UnityEngine
         private static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         private static readonly List<Exception> exceptions = new List<Exception>();
+        private static readonly List<AnimationCall> animationCalls = new List<AnimationCall>();
 
         private static int loadingDepth;
         private static bool buildingAsset;
@@ -51,12 +52,14 @@ namespace UnityEngine
         {
             foreach (GameObject go in all.ToArray()) DestroyNow(go);
             roots.Clear(); all.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear();
-            destroyQueue.Clear(); scenes.Clear(); prefabs.Clear(); assets.Clear(); exceptions.Clear();
+            destroyQueue.Clear(); scenes.Clear(); prefabs.Clear(); assets.Clear(); exceptions.Clear(); animationCalls.Clear();
             pendingLoad = null; loadingDepth = 0; buildingAsset = false;
             frame = 0; time = 0; realTime = 0; CurrentScene = -1; QuitRequested = false;
             Time.timeScale = 1f; Time.fixedDeltaTime = 0.02f;
             Input.Clear();
             Physics.Clear();
+            Screen.Reset();
+            Cursor.visible = true;
             Random.InitState(RandomSeed);
             PlayerPrefs.Reload();
         }
@@ -66,6 +69,7 @@ namespace UnityEngine
         {
             pendingLoad = null;
             PerformLoad(buildIndex);
+            ProcessDestroys();
         }
 
         public static void RunFrames(int count)
@@ -125,6 +129,7 @@ namespace UnityEngine
             Broadcast("Update");
             ResumeRoutines(Wait.Frame);
             RunInvokes();
+            RunAnimationCalls();
             Broadcast("LateUpdate");
             ResumeRoutines(Wait.EndOfFrame);
             ProcessDestroys();
@@ -191,6 +196,8 @@ namespace UnityEngine
                 if (!go.activeInHierarchy) return;
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb != null && !mb.destroyed) WakeUp(mb);
+                Animator animator = c as Animator;
+                if (animator != null && animator.enabled) animator.Fire(null);
             }
             foreach (Transform child in go.transform.children.ToArray())
             {
@@ -457,6 +464,37 @@ namespace UnityEngine
             }
         }
 
+        // ---------------------------------------------------------------- animation events
+
+        private sealed class AnimationCall
+        {
+            public Animator animator;
+            public double due;
+            public string method;
+        }
+
+        /// <summary>Binds a call to a moment of a clip, as an animation event in the scene's data does; trigger null is the clip played on showing the object.</summary>
+        public static void AddAnimationEvent(Animator animator, string trigger, float time, string method)
+        {
+            animator.AddClipEvent(trigger, time, method);
+        }
+
+        internal static void ScheduleAnimationEvent(Animator animator, float time, string method)
+        {
+            animationCalls.Add(new AnimationCall { animator = animator, due = realTime + time, method = method });
+        }
+
+        private static void RunAnimationCalls()
+        {
+            foreach (AnimationCall call in animationCalls.ToArray())
+            {
+                if (realTime + 1e-7 < call.due) continue;
+                animationCalls.Remove(call);
+                if (call.animator == null || !call.animator.isActiveAndEnabled) continue;
+                call.animator.gameObject.SendMessage(call.method);
+            }
+        }
+
         // ---------------------------------------------------------------- Destroy
 
         internal static void QueueDestroy(Object obj, float delay)
@@ -554,6 +592,7 @@ namespace UnityEngine
             }
             pendingLoad = null;
             PerformLoad(p.index);
+            ProcessDestroys();
             if (p.operation != null)
             {
                 p.operation.progress = 1f;
@@ -628,6 +667,7 @@ namespace UnityEngine
             {
                 asset = (Object)Activator.CreateInstance(type, true);
                 asset.name = path.Substring(path.LastIndexOf('/') + 1);
+                if (asset is AudioClip) ((AudioClip)asset).length = 1f;
                 assets[key] = asset;
             }
             return asset;

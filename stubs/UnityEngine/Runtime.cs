@@ -136,6 +136,12 @@ namespace UnityEngine
 
         private static Resolution current = all[all.Length - 1];
 
+        internal static void Reset()
+        {
+            current = all[all.Length - 1];
+            fullScreen = true;
+        }
+
         public static int width { get { return current.width; } }
         public static int height { get { return current.height; } }
         public static float dpi { get { return 96f; } }

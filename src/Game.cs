@@ -1,0 +1,85 @@
+using Data;
+using UnityEngine;
+
+/// <summary>
+/// The game scene's controller: builds the level of LevelManager's type and number and the
+/// selected mower, and starts the run on the first move. Its static state is what the scripts of
+/// the game scene read.
+/// </summary>
+public class Game : MonoBehaviour
+{
+	/// <summary>Levels are Resources prefabs named by type and three-digit number, e.g. "Levels/Normal/001".</summary>
+	public const string LEVELS_PATH = "Levels/";
+	public const string CHARACTERS_PATH = "Characters/";
+
+	public static bool Started;
+	public static bool PlayState;
+	public static bool Inited;
+
+	/// <summary>The stars of this level, the total stars and the rank before the run.</summary>
+	public static int OldNumStars;
+	public static int OldTotalStars;
+	public static int OldIndexRank;
+
+	void Awake()
+	{
+		Started = false;
+		PlayState = false;
+		LevelDataController.Clear();
+		ContinuousGameController.Reset();
+		OldNumStars = StartsData.GetNumStarsToLevel(LevelManager.CurrentType, LevelManager.CurrentLevel);
+		OldTotalStars = StartsData.TotalStars;
+		OldIndexRank = RankData.GetCurrentIndexRank();
+
+		if (!LevelManager.CurrentType.Equals(LevelManager.DYNAMICAL))
+		{
+			GameObject level = Resources.Load<GameObject>(LEVELS_PATH + LevelManager.CurrentType + "/" + LevelManager.GetLevelName());
+			Instantiate(level);
+		}
+		Instantiate(Resources.Load<GameObject>(CHARACTERS_PATH + CharactersData.GetNameCurrentCharacter()));
+
+		EventManager.AddEventListener("gameOver", GameOver);
+		EventManager.AddEventListener("continiosGame", ContinueGame);
+		Inited = true;
+	}
+
+	/// <summary>
+	/// The first move starts the run once.
+	/// </summary>
+	public void StartGame()
+	{
+		if (Started)
+		{
+			return;
+		}
+		Started = true;
+		PlayState = true;
+		EventManager.DispatchEvent("startGame");
+	}
+
+	private void GameOver()
+	{
+		PlayState = false;
+	}
+
+	/// <summary>
+	/// After an ad watched out of fuel: part of the tank comes back and the run goes on.
+	/// </summary>
+	private void ContinueGame()
+	{
+		ContinuousGameController.Use();
+		GrassCutter.AddEnergy(ContinuousGameController.PERCENT * FuelData.FullFuel);
+		MoveController.Block = false;
+		PlayState = true;
+		EventManager.DispatchEvent("startGame");
+	}
+
+	void OnDestroy()
+	{
+		EventManager.RemoveEventListener("gameOver", GameOver);
+		EventManager.RemoveEventListener("continiosGame", ContinueGame);
+		Started = false;
+		PlayState = false;
+		Inited = false;
+	}
+}

@@ -1,0 +1,10 @@
+public class SceneEntity
+{
+	/// <summary>
+	/// Each value is the build index of its scene.
+	/// </summary>
+	public enum Type
+	{
+		Game = Scenes.Game
+	}
+}
