@@ -41,7 +41,9 @@ namespace Example
             Phrase("StartGameText", start.transform, 184);
             MoveController move = Add<MoveController>(Obj("MoveController"), "trailMoving", Obj("Trail").AddComponent<TrailRenderer>(),
                 "game", game);
-            Add<StartGameLabel>(start, "buttonsPC", Obj("KeysHint", start.transform), "joystickPC", Obj("PadHint", start.transform),
+            GameObject keys = Obj("KeysHint", start.transform);
+            Add<Controls.ControlInfoLabel>(keys, "label", Label("KeyHintUpLabel", keys.transform), "command", Controls.ControlManager.CommandType.up);
+            Add<StartGameLabel>(start, "buttonsPC", keys, "joystickPC", Obj("PadHint", start.transform),
                 "joysticks", Joysticks(root, move), "pauseScreen", pause);
 
             OutOfEnergyGUI outOfFuel = OutOfFuelScreen(root, pause);
@@ -53,6 +55,10 @@ namespace Example
             Add<GameOverGUI>(Obj("GameOverGUI"), "outOfFuel", outOfFuel, "levelClear", clear, "levelFail", failed, "windowGreatScore", great,
                 "hidedObjectsGUI", new[] { hud }, "grassController", grass);
 
+            GameObject music = Obj("MusicGame");
+            Add<MusicController>(music, "idMusicController", "MusicGame", "typeStart", MusicController.TypeStartMusic.awake, "audioClips", new[] { "Game1" },
+                "artistsAndName", new string[0], "loop", true);
+            music.AddComponent<MusicDestroyDisabler>();
             Add<TutorialController>(Obj("TutorialController"));
             Add<HintAppears>(Obj("HintAppears", root), "label", Label("HintText", root));
             Add<CoinsGenerator>(Obj("CoinsGenerator"), "exampleCoin", CoinObject().GetComponent<Coin>());

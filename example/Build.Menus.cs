@@ -204,11 +204,12 @@ namespace Example
             Transform t = go.transform;
             Button("ButtonBack", t, window, "back");
             Phrase("LanguageTitle", t, 0);
+            Add<Utils.GUI.LocalisationForText>(Label("ControlsTitle", t).gameObject, "idPhrase", 192);
             List<ItemGUI> items = new List<ItemGUI>();
             foreach (SystemLanguage language in new[] { SystemLanguage.English, SystemLanguage.Russian, SystemLanguage.German, SystemLanguage.French, SystemLanguage.Spanish, SystemLanguage.Italian })
             {
                 ItemGUI item = MenuItem("Language" + language, t);
-                Add<ButtonSelectLanguage>(item.gameObject, "language", language, "iconLanguage", Label("Language" + language + "Selected", item.transform, "*").gameObject,
+                Add<ButtonSelectLanguage>(item.gameObject, "language", language, "iconLanguage", Label("Language" + language + "Current", item.transform, "*").gameObject,
                     "iconLanguageUnselect", Obj("Unselected" + language, item.transform));
                 items.Add(item);
             }

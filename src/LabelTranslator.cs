@@ -14,6 +14,12 @@ public class LabelTranslator : MonoBehaviour {
     if (initFont && GetComponent<LabelFontIniter>() == null) {
       gameObject.AddComponent<LabelFontIniter>();
     }
+    // A change of language rewrites the text at once, shown or not.
+    EventManager.AddEventListener(Phrase.UPDATE_LANGUAGE, OnEnable);
+	}
+
+	void OnDestroy() {
+		EventManager.RemoveEventListener(Phrase.UPDATE_LANGUAGE, OnEnable);
 	}
 
 	void OnEnable() {

@@ -544,17 +544,31 @@ namespace UnityEngine
             obj.destroyed = true;
         }
 
+        /// <summary>OnDestroy runs for the whole tree first, so the scripts can still reach each other.</summary>
         private static void DestroyTree(GameObject go)
         {
-            foreach (Transform child in go.transform.children.ToArray()) DestroyTree(child.gameObject);
-            foreach (Component c in go.components.ToArray())
+            List<GameObject> tree = new List<GameObject>();
+            CollectTree(go, tree);
+            foreach (GameObject g in tree)
             {
-                MonoBehaviour mb = c as MonoBehaviour;
-                if (mb != null) EndBehaviour(mb);
-                c.destroyed = true;
+                foreach (Component c in g.components.ToArray())
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (mb != null) EndBehaviour(mb);
+                }
             }
-            go.destroyed = true;
-            all.Remove(go);
+            foreach (GameObject g in tree)
+            {
+                foreach (Component c in g.components) c.destroyed = true;
+                g.destroyed = true;
+                all.Remove(g);
+            }
+        }
+
+        private static void CollectTree(GameObject go, List<GameObject> tree)
+        {
+            tree.Add(go);
+            foreach (Transform child in go.transform.children.ToArray()) CollectTree(child.gameObject, tree);
         }
 
         private static void EndBehaviour(MonoBehaviour mb)

@@ -18,6 +18,11 @@ namespace Utils.GUI {
 			if (GetComponent<LabelFontIniter>() == null) {
 				gameObject.AddComponent<LabelFontIniter>();
 			}
+			EventManager.AddEventListener(Phrase.UPDATE_LANGUAGE, updatePhrase);
+		}
+
+		void OnDestroy() {
+			EventManager.RemoveEventListener(Phrase.UPDATE_LANGUAGE, updatePhrase);
 		}
 
 		void OnEnable() {
