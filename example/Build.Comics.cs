@@ -17,9 +17,8 @@ namespace Example
                 pages[i] = Obj("Page" + (i + 1), comicsObject.transform, false);
                 Text text = Label("PageText" + (i + 1), pages[i].transform);
                 Add<TextCommics>(text.gameObject, "label", text);
-                text.text = Data.CharactersData.GetName(Data.CharacterList.LAWN_MOVER_WHITE);
                 Set(text.GetComponent<TextCommics>(), "autoshowDefLabelText", true);
-                text.text = global::Phrase.GetPhrase(202 + i);
+                text.text = global::Phrase.GetPhrase(162 + i);
             }
             Commics comics = Add<Commics>(comicsObject, "pages", pages);
             GameObject phoneObject = Obj("Phone", root);
@@ -29,6 +28,9 @@ namespace Example
                 "screenCallAccept", Label("CallAccepted", phoneObject.transform, "CALL").gameObject, "commics", comics, "guiPhone", gui,
                 "autoloadingLevelAfterAnswer", true, "numLevel", (byte)1, "delayToLoadLevel", 8f, "acceptFinalStep", false);
             Button("ButtonAccept", gui.transform, phone, "pressButtonAccept");
+            Text spike = Label("SpikeSays", root);
+            TextCommics spikeText = Add<TextCommics>(spike.gameObject, "label", spike);
+            Button("ButtonSpike", root, Add<SpikePhrases>(Obj("Spike", root), "labelCommics", spikeText), "showPhrase");
             Button("ButtonDecline", gui.transform, phone, "pressButtonDecline");
         }
     }

@@ -21,7 +21,12 @@ namespace Example
             }
             PageViewer viewer = Add<PageViewer>(pages, "items", dots.ToArray());
             GameObject tiles = Obj("Tiles", root);
-            LevelSelectScreen screen = Add<LevelSelectScreen>(tiles, "exampleTile", LevelTile<ItemSelectLevel>("LevelTile", null, false), "pageViewer", viewer);
+            Button comics = Button("ComicsIntro", root);
+            Add<ItemSelectCommics>(comics.gameObject, "IconFilm", Label("ComicsIntroFilm", comics.transform, "film").gameObject,
+                "IconBlock", Label("ComicsIntroLocked", comics.transform, "locked").gameObject, "substrateUnlock", Obj("Open", comics.transform), "substrateLock", Obj("Closed", comics.transform));
+            LevelSelectScreen screen = Add<LevelSelectScreen>(tiles, "exampleTile", LevelTile<ItemSelectLevel>("LevelTile", null, false), "pageViewer", viewer,
+                "commicsTiles", new[] { comics.GetComponent<ItemSelectCommics>() });
+            Button("ButtonMasterPack", root, screen, "openMasterPack");
             Button("ButtonNextPage", root, screen, "nextPage");
             Button("ButtonLastPage", root, screen, "lastPage");
 

@@ -209,7 +209,7 @@ namespace Example
             foreach (SystemLanguage language in new[] { SystemLanguage.English, SystemLanguage.Russian, SystemLanguage.German, SystemLanguage.French, SystemLanguage.Spanish, SystemLanguage.Italian })
             {
                 ItemGUI item = MenuItem("Language" + language, t);
-                Add<ButtonSelectLanguage>(item.gameObject, "language", language, "iconLanguage", Label("Language" + language + "Current", item.transform, "*").gameObject,
+                Add<ButtonSelectLanguage>(item.gameObject, "language", language, "iconLanguage", Label("Current", item.transform, "*").gameObject,
                     "iconLanguageUnselect", Obj("Unselected" + language, item.transform));
                 items.Add(item);
             }
@@ -223,7 +223,7 @@ namespace Example
                 for (int i = 1; i <= 10; i++)
                 {
                     Button segment = Button("Volume" + type + "Segment" + i * 10, bar.transform);
-                    SegmentProgressbar s = Add<SegmentProgressbar>(segment.gameObject, "activeState", Label("Volume" + type + "On" + i * 10, segment.transform, "|").gameObject,
+                    SegmentProgressbar s = Add<SegmentProgressbar>(segment.gameObject, "activeState", Label("On", segment.transform, "|").gameObject,
                         "unactiveState", Obj("Off", segment.transform), "progress", i * 10);
                     segment.onClick.AddPersistentListener(s, "clickSegment");
                     segments.Add(s);
@@ -231,7 +231,7 @@ namespace Example
                 ProgressbarSegment progress = Add<ProgressbarSegment>(bar, "segments", segments.ToArray());
                 item.gameObject.AddComponent<AudioSource>();
                 volumes.Add(Add<VolumeControllerGUI>(item.gameObject, "typeVolume", type, "progressbar", progress,
-                    "icoFullVolume", Obj("VolumeFull" + type, item.transform), "icoMiddleVolume", Obj("VolumeMiddle" + type, item.transform), "icoNoVolume", Label("VolumeMute" + type, item.transform, "MUTE").gameObject));
+                    "icoFullVolume", Obj("VolumeFull" + type, item.transform), "icoMiddleVolume", Obj("VolumeMiddle" + type, item.transform), "icoNoVolume", Label("Mute", item.transform, "MUTE").gameObject));
                 items.Add(item);
             }
             Add<VolumeControllerInitilizerGUI>(Obj("Volumes", t), "controllers", volumes.ToArray());
@@ -239,23 +239,23 @@ namespace Example
             GameObject shadows = Obj("Shadows", t);
             ShadowControllerGUI shadow = shadows.AddComponent<ShadowControllerGUI>();
             shadow.shadowEnabledIco = MenuItem("ShadowsOn", shadows.transform, shadow, "disable");
-            Phrase("ShadowsOnLabel", shadow.shadowEnabledIco.transform, 1);
+            Phrase("Label", shadow.shadowEnabledIco.transform, 1);
             shadow.shadowDisabledIco = MenuItem("ShadowsOff", shadows.transform, shadow, "enable");
-            Phrase("ShadowsOffLabel", shadow.shadowDisabledIco.transform, 2);
+            Phrase("Label", shadow.shadowDisabledIco.transform, 2);
             items.Add(shadow.shadowEnabledIco);
             items.Add(shadow.shadowDisabledIco);
 
             if (pc)
             {
                 ItemGUI resolution = MenuItem("Resolution", t);
-                Add<ScreenResolutionsController>(resolution.gameObject, "labelResolution", Label("ResolutionLabel", resolution.transform));
+                Add<ScreenResolutionsController>(resolution.gameObject, "labelResolution", Label("Label", resolution.transform));
                 Button("ResolutionNext", resolution.transform, resolution.GetComponent<ScreenResolutionsController>(), "NextResolutions");
                 Button("ResolutionLast", resolution.transform, resolution.GetComponent<ScreenResolutionsController>(), "LastResolutions");
                 ItemGUI monitor = MenuItem("Monitor", t);
-                Add<MonitorSelectorGUI>(monitor.gameObject, "images", new Image[0], "textCurrentMonitor", Label("MonitorLabel", monitor.transform, "1"));
+                Add<MonitorSelectorGUI>(monitor.gameObject, "images", new Image[0], "textCurrentMonitor", Label("Label", monitor.transform, "1"));
                 Button("MonitorNext", monitor.transform, monitor.GetComponent<MonitorSelectorGUI>(), "nextMonitor");
                 ItemGUI mode = MenuItem("WindowMode", t);
-                WindowModeController modeController = Add<WindowModeController>(mode.gameObject, "label", Label("WindowModeLabel", mode.transform));
+                WindowModeController modeController = Add<WindowModeController>(mode.gameObject, "label", Label("Label", mode.transform));
                 mode.GetComponent<Button>().onClick.AddPersistentListener(modeController, "ChangeState");
                 items.Add(resolution);
                 items.Add(monitor);

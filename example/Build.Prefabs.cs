@@ -22,6 +22,7 @@ namespace Example
             {
                 for (int level = 1; level <= Data.SuperPackData.NUM_LEVELS; level++) RegisterLawn(type, level);
             }
+            Engine.RegisterPrefab(Game.LEVELS_PATH + LevelManager.DYNAMICAL + "/000", EndlessLevel);
             Engine.RegisterPrefab("Powerups/ForceField", ForceFieldPrefab);
             Engine.RegisterPrefab("Powerups/ForceFieldBlue", ForceFieldBluePrefab);
             Engine.RegisterPrefab("Powerups/ShockwaveGrassCutter", ShockwavePrefab);
@@ -32,16 +33,16 @@ namespace Example
         private static void RegisterLawn(string type, int level)
         {
             string name = level < 10 ? "00" + level : level < 100 ? "0" + level : level.ToString();
-            Engine.RegisterPrefab(Game.LEVELS_PATH + type + "/" + name, () => Lawn(type + name));
+            Engine.RegisterPrefab(Game.LEVELS_PATH + type + "/" + name, () => Lawn(type, level));
         }
 
         /// <summary>
         /// A plain lawn: two rows of grass from x 1 to 5, the start on a free cell at (0, 0), a
         /// jerrycan on a free cell at (0, 1), and borders all round.
         /// </summary>
-        private static GameObject Lawn(string name)
+        private static GameObject Lawn(string type, int number)
         {
-            GameObject level = Obj("Level" + name);
+            GameObject level = Obj("Level" + type + number);
             level.AddComponent<LevelSetting>();
             Cell(level, "StartCell", 0, 0).AddComponent<FreeCell>();
             Obj("StartPoint", level.transform).AddComponent<StartPoint>();
@@ -61,11 +62,55 @@ namespace Example
                     grass.AddComponent<Grass>();
                 }
             }
+            if (type == LevelManager.NORMAL_TYPE && number == SecretDoorLevel) SecretDoor(level, 5, 0);
             for (int x = -1; x <= 6; x++)
             {
                 for (int z = -1; z <= 2; z++)
                 {
                     if (x >= 0 && x <= 5 && z >= 0 && z <= 1) continue;
+                    GameObject border = Cell(level, "Border_" + x + "_" + z, x, z);
+                    border.tag = GameElementsList.BORDER_ELEMENT;
+                    border.AddComponent<BoxCollider>();
+                    border.AddComponent<BorderElement>();
+                }
+            }
+            return level;
+        }
+
+        /// <summary>The normal level whose lawn hides the door to the first Terminator level, at its first row's end.</summary>
+        public const int SecretDoorLevel = 4;
+
+        private static void SecretDoor(GameObject level, int x, int z)
+        {
+            GameObject door = Cell(level, "SecretDoor", x, z);
+            door.AddComponent<BoxCollider>().isTrigger = true;
+            Add<UnblockerDynamicalLevel>(door, "visualPart", Label("SecretDoorVisible", door.transform, "DOOR").gameObject, "numLevel", (byte)1);
+            door.transform.Find("SecretDoorVisible").gameObject.SetActive(false);
+        }
+
+        /// <summary>The endless level: LevelGenerator lays grass and trees on a 30 by 11 field; borders all round.</summary>
+        private static GameObject EndlessLevel()
+        {
+            GameObject level = Obj("LevelDynamical");
+            level.AddComponent<LevelSetting>();
+            Cell(level, "StartPoint", 14, 5).AddComponent<StartPoint>();
+            GameObject grass = Obj("GrassCell", level.transform, false);
+            grass.tag = GameElementsList.GRASS;
+            grass.AddComponent<BoxCollider>().isTrigger = true;
+            grass.AddComponent<MeshRenderer>();
+            grass.AddComponent<Grass>();
+            GameObject tree = Obj("TreeCell", level.transform, false);
+            tree.tag = GameElementsList.TREE;
+            tree.AddComponent<BoxCollider>();
+            tree.AddComponent<Tree>();
+            GameObject field = Obj("Field", level.transform);
+            LevelGenerator generator = Add<LevelGenerator>(field, "parent", field.transform, "grass", grass, "obstacles", new[] { tree });
+            Add<LevelDynamic>(level, "levelGenerator", generator);
+            for (int x = -1; x <= 30; x++)
+            {
+                for (int z = -1; z <= 11; z++)
+                {
+                    if (x >= 0 && x < 30 && z >= 0 && z < 11) continue;
                     GameObject border = Cell(level, "Border_" + x + "_" + z, x, z);
                     border.tag = GameElementsList.BORDER_ELEMENT;
                     border.AddComponent<BoxCollider>();

@@ -93,12 +93,22 @@ namespace Example
                 {
                     if (IsWindow(c.GetType())) lines.Add("window " + go.name);
                     Text text = c as Text;
-                    if (text != null && text.enabled && text.text.Length > 0) lines.Add(go.name + ": " + text.text);
+                    if (text != null && text.enabled && text.text.Length > 0) lines.Add(ShownName(go) + ": " + text.text);
                     Button button = c as Button;
                     if (button != null && button.enabled && button.interactable) lines.Add("button " + go.name);
                 }
             }
             return lines;
+        }
+
+        /// <summary>A text inside a button is shown as "button/text", so the texts of like tiles stay apart.</summary>
+        private static string ShownName(GameObject go)
+        {
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            {
+                if (t.GetComponent<Button>() != null) return t.name + "/" + go.name;
+            }
+            return go.name;
         }
 
         private static bool IsWindow(Type type)

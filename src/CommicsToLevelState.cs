@@ -19,4 +19,19 @@ public class CommicsToLevelState
 	{
 		return COMMICS[level];
 	}
+
+	/// <summary>
+	/// A comic can be seen again once its level is open.
+	/// </summary>
+	internal static bool Opened(ScenesList.ScenesName comics)
+	{
+		foreach (KeyValuePair<int, ScenesList.ScenesName> pair in COMMICS)
+		{
+			if (pair.Value == comics)
+			{
+				return LevelData.GetStatus(pair.Key, LevelManager.NORMAL_TYPE) == LevelData.Status.unblock;
+			}
+		}
+		return false;
+	}
 }

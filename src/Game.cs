@@ -8,7 +8,10 @@ using UnityEngine;
 /// </summary>
 public class Game : MonoBehaviour
 {
-	/// <summary>Levels are Resources prefabs named by type and three-digit number, e.g. "Levels/Normal/001".</summary>
+	/// <summary>
+	/// Levels are Resources prefabs named by type and three-digit number, e.g. "Levels/Normal/001";
+	/// the endless level's is "Levels/Dynamical/000", which generates its field.
+	/// </summary>
 	public const string LEVELS_PATH = "Levels/";
 	public const string CHARACTERS_PATH = "Characters/";
 
@@ -31,11 +34,7 @@ public class Game : MonoBehaviour
 		OldTotalStars = StartsData.TotalStars;
 		OldIndexRank = RankData.GetCurrentIndexRank();
 
-		if (!LevelManager.CurrentType.Equals(LevelManager.DYNAMICAL))
-		{
-			GameObject level = Resources.Load<GameObject>(LEVELS_PATH + LevelManager.CurrentType + "/" + LevelManager.GetLevelName());
-			Instantiate(level);
-		}
+		Instantiate(Resources.Load<GameObject>(LEVELS_PATH + LevelManager.CurrentType + "/" + LevelManager.GetLevelName()));
 		Instantiate(Resources.Load<GameObject>(CHARACTERS_PATH + CharactersData.GetNameCurrentCharacter()));
 
 		EventManager.AddEventListener("gameOver", GameOver);

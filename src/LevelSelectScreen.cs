@@ -4,15 +4,20 @@ using UnityEngine;
 /// <summary>
 /// The level select: a tile for every normal level, made from the example tile, on pages of
 /// PER_PAGE tiles shown one at a time; it opens on the page of the first level not yet complete.
+/// It also holds the comics to see again and the master pack, the endless level, which opens
+/// after MASTER_PACK_LEVELS normal levels.
 /// </summary>
 public class LevelSelectScreen : MonoBehaviour
 {
 	public const int PER_PAGE = 12;
+	public const int MASTER_PACK_LEVELS = 16;
 
 	[SerializeField]
 	private ItemSelectLevel exampleTile;
 	[SerializeField]
 	private PageViewer pageViewer;
+	[SerializeField]
+	private ItemSelectCommics[] commicsTiles;
 
 	private readonly List<GameObject> pages = new List<GameObject>();
 	private int currentPage;
@@ -34,8 +39,28 @@ public class LevelSelectScreen : MonoBehaviour
 			tile.NumberPage = (byte)page;
 			tile.init((byte)level, LevelData.GetStatus(level, LevelManager.NORMAL_TYPE), LevelData.GetTimeLevelComplete(level, LevelManager.NORMAL_TYPE));
 		}
+		for (int i = 0; i < commicsTiles.Length; i++)
+		{
+			ScenesList.ScenesName name = (ScenesList.ScenesName)System.Enum.GetValues(typeof(ScenesList.ScenesName)).GetValue(i);
+			commicsTiles[i].init(name, CommicsToLevelState.Opened(name));
+		}
 		pageViewer.SetMaxNumPages((byte)pages.Count);
 		ShowPage(Mathf.Min(LevelData.LastCompleteLevelNormalGame, LevelData.NUM_LEVELS - 1) / PER_PAGE);
+	}
+
+	public void openMasterPack()
+	{
+		if (LevelData.LastCompleteLevelNormalGame < MASTER_PACK_LEVELS)
+		{
+			WindowMessage.ShowMessage(Phrase.GetPhrase(200));
+			return;
+		}
+		if (Data.PrizeData.PrizeGiving(Data.PrizeData.MASTER_PACK))
+		{
+			LevelManager.OpenLevel(0, LevelManager.DYNAMICAL, false);
+			return;
+		}
+		PrizeConctroller.GetPrize(Data.PrizeData.MASTER_PACK, () => LevelManager.OpenLevel(0, LevelManager.DYNAMICAL, false));
 	}
 
 	public void nextPage()

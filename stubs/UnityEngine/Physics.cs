@@ -175,13 +175,16 @@ namespace UnityEngine
             }
 
             HashSet<long> now = new HashSet<long>();
+            List<Rigidbody> bodies = new List<Rigidbody>(colliders.Count);
+            foreach (Collider c in colliders) bodies.Add(c.attachedRigidbody);
             for (int i = 0; i < colliders.Count; i++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                if (bodies[i] == null) continue;
+                for (int j = 0; j < colliders.Count; j++)
                 {
+                    // Pairs of two bodies are seen from the first one only.
+                    if (bodies[j] == bodies[i] || (bodies[j] != null && j < i)) continue;
                     Collider a = colliders[i], b = colliders[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if ((ra == null && rb == null) || ra == rb) continue;
                     if (!Overlap(a, b, (a.isTrigger || b.isTrigger) ? 0f : Skin)) continue;
                     long key = Key(a, b);
                     now.Add(key);

@@ -38,11 +38,11 @@ namespace Program.Tests
         {
             Start();
 
-            Assert.Equal(">", Text("ButtonPlaySelected"));
+            Assert.Equal(">", Text("ButtonPlay/Selected"));
             Key(KeyCode.DownArrow);
             Key(KeyCode.DownArrow);
-            Assert.Null(Text("ButtonPlaySelected"));
-            Assert.Equal(">", Text("ButtonCharactersSelected"));
+            Assert.Null(Text("ButtonPlay/Selected"));
+            Assert.Equal(">", Text("ButtonCharacters/Selected"));
             Key(KeyCode.UpArrow);
             Key(KeyCode.Return);
             Wait(0.5f);
@@ -130,8 +130,8 @@ namespace Program.Tests
 
             Assert.Equal("SPRACHE", Text("LanguageTitle"));
             Assert.Equal("STEUERUNG", Text("ControlsTitle"));
-            Assert.Equal("*", Text("LanguageGermanCurrent"));
-            Assert.Null(Text("LanguageEnglishCurrent"));
+            Assert.Equal("*", Text("LanguageGerman/Current"));
+            Assert.Null(Text("LanguageEnglish/Current"));
             Restart();
             Assert.Equal("GEWÖHNLICH", Data.CharactersData.GetPhraseEpic(0));
             Click("ButtonSettings");
@@ -147,12 +147,12 @@ namespace Program.Tests
             Click("VolumeSOUNDSegment30");
             Assert.Equal(0.3f, VolumeManager.GetVolume(VolumeManager.TypeVolume.SOUND), 3);
             Assert.Equal(1f, VolumeManager.GetVolume(VolumeManager.TypeVolume.MUSIC), 3);
-            Assert.Null(Text("VolumeSOUNDOn40"));
+            Assert.Null(Text("VolumeSOUNDSegment40/On"));
             Click("VolumeMUSICSegment10");
             Key(KeyCode.LeftArrow);
 
             Assert.Equal(0f, VolumeManager.GetVolume(VolumeManager.TypeVolume.MUSIC), 3);
-            Assert.Equal("MUTE", Text("VolumeMuteMUSIC"));
+            Assert.Equal("MUTE", Text("VolumeMUSIC/Mute"));
             Restart();
             Assert.Equal(0.2f, VolumeManager.GetVolume(VolumeManager.TypeVolume.SOUND), 3);
         }
@@ -178,13 +178,13 @@ namespace Program.Tests
         {
             Start();
             Click("ButtonSettings");
-            Assert.NotNull(Text("ShadowsOnLabel"));
+            Assert.NotNull(Text("ShadowsOn/Label"));
 
             Click("ShadowsOn");
 
             Assert.Equal(AppConfigurator.ShadowMode.disable, AppConfigurator.GetQualityMode());
-            Assert.Null(Text("ShadowsOnLabel"));
-            Assert.Equal("SHADOWS OFF", Text("ShadowsOffLabel"));
+            Assert.Null(Text("ShadowsOn/Label"));
+            Assert.Equal("SHADOWS OFF", Text("ShadowsOff/Label"));
         }
 
         [Fact]
@@ -192,10 +192,10 @@ namespace Program.Tests
         {
             Start();
             Click("ButtonSettings");
-            Assert.Equal("1920x1080", Text("ResolutionLabel"));
+            Assert.Equal("1920x1080", Text("Resolution/Label"));
 
             Click("ResolutionNext");
-            Assert.Equal("1024x768", Text("ResolutionLabel"));
+            Assert.Equal("1024x768", Text("Resolution/Label"));
             Assert.Equal(1024, Screen.width);
             Assert.Equal(768, PlayerPrefs.GetInt("ResolutionHeight"));
             Click("WindowMode");
