@@ -180,17 +180,51 @@ namespace Example
             return screen;
         }
 
-        /// <summary>The on-screen joysticks, one a control scheme, under their ControllerSelectors.</summary>
+        /// <summary>
+        /// The on-screen joysticks under the ControllerSelector of their scheme. A joystick's button
+        /// runs its pointer handlers (down, drag, up) as a tap does; the direction buttons run theirs.
+        /// </summary>
         private static GameObject[] Joysticks(Transform root, MoveController move)
         {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GamepadController.TypeController type in new[] { GamepadController.TypeController.classic, GamepadController.TypeController.recomended })
+            GameObject classic = Obj("Joystickclassic", root);
+            Add<ControllerSelector>(classic, "typeController", GamepadController.TypeController.classic);
+            VirtualJoystickLeftRight leftRight = Add<VirtualJoystickLeftRight>(Obj("JoystickLeftRight", classic.transform), "moveController", move);
+            foreach (string direction in new[] { "UpRight", "UpLeft", "BottomRight", "BottomLeft", "Right", "Left" })
             {
-                GameObject selector = Obj("Joystick" + type, root);
-                Add<ControllerSelector>(selector, "typeController", type);
-                list.Add(selector);
+                Button("Pad" + direction, leftRight.transform, leftRight, direction);
             }
-            return list.ToArray();
+            Canvas canvas = root.GetComponent<Canvas>();
+            Set(Stick<VirtualJoystikTaldalix>("JoystickTaldalix", classic.transform), "moveController", move, "canvas", canvas, "tutorial", Obj("TaldalixTutorial", classic.transform));
+            VirtualJoystikWithButtons withButtons = Stick<VirtualJoystikWithButtons>("JoystickWithButtons", classic.transform);
+            Set(withButtons, "moveController", move, "canvas", canvas, "animator", withButtons.gameObject.AddComponent<Animator>(),
+                "leftButton", Pad("Left"), "rightButton", Pad("Right"), "upButton", Pad("Up"), "bottomButton", Pad("Bottom"));
+
+            GameObject recomended = Obj("Joystickrecomended", root);
+            Add<ControllerSelector>(recomended, "typeController", GamepadController.TypeController.recomended);
+            Set(Stick<VirtualJoystik>("JoystickStick", recomended.transform), "moveController", move, "canvas", canvas);
+            Set(Stick<VirtualJoystikVector>("JoystickVector", recomended.transform), "moveController", move, "canvas", canvas);
+            Set(Stick<VirtualJoystikSwipe>("JoystickSwipe", recomended.transform), "moveController", move, "canvas", canvas, "animationSwipe", Obj("SwipeAnimation", recomended.transform));
+            return new[] { classic, recomended };
+        }
+
+        private static ButtonOnlySelectState Pad(string name)
+        {
+            GameObject go = Obj("PadState" + name);
+            return Add<ButtonOnlySelectState>(go, "normalState", Obj("Normal", go.transform).AddComponent<Image>(), "tapState", Obj("Tap", go.transform).AddComponent<Image>());
+        }
+
+        /// <summary>A joystick whose button runs its pointer handlers, with its knob as point where it has one.</summary>
+        private static T Stick<T>(string name, Transform parent) where T : MonoBehaviour
+        {
+            Button button = Button(name, parent);
+            T stick = button.gameObject.AddComponent<T>();
+            RectTransform point = Obj(name + "Point", button.transform).AddComponent<RectTransform>();
+            if (!(stick is VirtualJoystikSwipe)) Set(stick, "point", point);
+            foreach (string handler in new[] { "MouseDown", "MouseDrag", "MouseUp" })
+            {
+                if (typeof(T).GetMethod(handler) != null) button.onClick.AddPersistentListener(stick, handler);
+            }
+            return stick;
         }
 
         private static GameObject CoinObject()

@@ -55,6 +55,14 @@ namespace Example
             {
                 for (int x = 1; x <= 5; x++)
                 {
+                    if (type == LevelManager.NORMAL_TYPE && number == StoneLevel && x == 3 && z == 0)
+                    {
+                        GameObject stone = Cell(level, "Stone", x, z);
+                        stone.tag = GameElementsList.STONE;
+                        stone.AddComponent<BoxCollider>().isTrigger = true;
+                        stone.AddComponent<Stone>();
+                        continue;
+                    }
                     GameObject grass = Cell(level, "Grass_" + x + "_" + z, x, z);
                     grass.tag = GameElementsList.GRASS;
                     grass.AddComponent<BoxCollider>().isTrigger = true;
@@ -76,6 +84,9 @@ namespace Example
             }
             return level;
         }
+
+        /// <summary>The normal level whose lawn has a stone in the middle of its first row, in place of grass.</summary>
+        public const int StoneLevel = 3;
 
         /// <summary>The normal level whose lawn hides the door to the first Terminator level, at its first row's end.</summary>
         public const int SecretDoorLevel = 4;

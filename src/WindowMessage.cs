@@ -1,10 +1,9 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Utils.Delegates;
 
 /// <summary>
-/// A message box. ShowMessages shows its messages one after another, the next when one closes.
+/// A message box; several messages are shown together, one a line.
 /// </summary>
 public class WindowMessage : IWindwow
 {
@@ -12,8 +11,6 @@ public class WindowMessage : IWindwow
 
 	[SerializeField]
 	private Text label;
-
-	private readonly Queue<string> queue = new Queue<string>();
 
 	void Awake()
 	{
@@ -38,19 +35,6 @@ public class WindowMessage : IWindwow
 
 	public static void ShowMessages(string[] messages)
 	{
-		instance.queue.Clear();
-		foreach (string message in messages)
-		{
-			instance.queue.Enqueue(message);
-		}
-		instance.ShowNext();
-	}
-
-	private void ShowNext()
-	{
-		if (queue.Count > 0)
-		{
-			ShowMessage(queue.Dequeue(), ShowNext);
-		}
+		ShowMessage(string.Join("\n", messages));
 	}
 }

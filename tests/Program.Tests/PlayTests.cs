@@ -1,0 +1,265 @@
+using GameControllers;
+using UnityEngine;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>Playing a level: the game scene, driving, cutting, fuel, pause and the tutorial.</summary>
+    public class PlayTests : GameTest
+    {
+        private GameObject mower;
+
+        /// <summary>Opens a normal level from the start screen, with its tutorial messages closed.</summary>
+        private void Play(byte level = 1)
+        {
+            Start();
+            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
+            LevelManager.OpenLevel(level, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            Scene(Scenes.Game);
+            if (Shows("WindowMessage")) Click("WindowMessageClose");
+            mower = GameObject.Find(Data.CharactersData.GetNameCurrentCharacter());
+        }
+
+        private Vector3 Position { get { return mower.transform.position; } }
+
+        [Fact]
+        public void GameSceneBuildsTheLevelAndMowerAndTheFirstMoveStartsTheRun()
+        {
+            Play();
+            Assert.NotNull(GameObject.Find("LevelNormal1(Clone)"));
+            Assert.Equal(Vector3.zero, Position);
+            Assert.False(Game.Started);
+            Assert.Null(Text("TimerText"));
+            Wait(1f);
+            Assert.Equal(Vector3.zero, Position);
+
+            Key(KeyCode.RightArrow);
+            Wait(1.1f);
+
+            Assert.True(Game.Started);
+            Assert.True(Game.PlayState);
+            Assert.True(Position.x > 2f);
+            Assert.Equal("00:01", Text("TimerText"));
+        }
+
+        [Fact]
+        public void ArrowsTurnTheMowerOntoTheGridAndWallsStopIt()
+        {
+            Play();
+            Key(KeyCode.RightArrow);
+            Wait(2f);
+            Assert.Equal(5.1f, Position.x, 1);
+
+            Key(KeyCode.UpArrow);
+            Wait(0.3f);
+            Assert.Equal(5f, Mathf.Round(Position.x));
+            Assert.True(Position.z > 0.5f);
+            Key(KeyCode.W);
+            Wait(1f);
+            Assert.Equal(1.1f, Position.z, 1);
+        }
+
+        [Fact]
+        public void OnAPhoneEachJoystickTurnsTheMower()
+        {
+            Start(RuntimePlatform.Android);
+            LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            Click("WindowMessageClose");
+            mower = GameObject.Find("LawnMowerWhite");
+            Vector3 joystick = GameObject.Find("JoystickStick").transform.position;
+
+            Engine.SetMousePosition(joystick + new Vector3(50, 0, 0));
+            Click("JoystickStick");
+            Wait(0.5f);
+            Assert.True(Position.x > 1f);
+            Engine.SetMousePosition(joystick + new Vector3(0, 50, 0));
+            Click("JoystickVector");
+            Wait(0.5f);
+            Assert.True(Position.z > 0.5f);
+            Click("JoystickSwipe");
+            Engine.SetMousePosition(joystick + new Vector3(0, -50, 0));
+            GameObject.Find("JoystickSwipe").GetComponent<VirtualJoystikSwipe>().MouseDrag();
+            Wait(0.5f);
+            Assert.True(Position.z < 0.5f);
+
+            GamepadController.SetController(GamepadController.TypeController.classic);
+            float x = Position.x;
+            Click("PadUpLeft");
+            Wait(0.5f);
+            Click("PadUpLeft");
+            Wait(0.5f);
+            Assert.True(Position.x < x - 1f);
+            Engine.SetMousePosition(GameObject.Find("JoystickTaldalix").transform.position + new Vector3(50, 0, 0));
+            Click("JoystickTaldalix");
+            Wait(0.3f);
+            Assert.True(GrassCutter.GetVectorMoving().x > 0.5f);
+            Engine.SetMousePosition(GameObject.Find("JoystickWithButtons").transform.position + new Vector3(0, -50, 0));
+            Click("JoystickWithButtons");
+            Wait(0.3f);
+            Assert.True(GrassCutter.GetVectorMoving().z < -0.5f);
+        }
+
+        [Fact]
+        public void CuttingAllTheGrassClearsTheLevel()
+        {
+            Play();
+            bool cleared = false;
+            EventManager.AddEventListener("levelClear", () => cleared = true);
+
+            Key(KeyCode.RightArrow);
+            Wait(2f);
+            Assert.Equal(50, Object.FindObjectOfType<GrassController>().percent);
+            Assert.False(cleared);
+            Key(KeyCode.UpArrow);
+            Wait(0.5f);
+            Key(KeyCode.LeftArrow);
+            Wait(2f);
+
+            Assert.True(cleared);
+            Assert.Equal(100, Object.FindObjectOfType<GrassController>().percent);
+            Assert.Empty(GameObject.FindGameObjectsWithTag("Grass"));
+        }
+
+        [Fact]
+        public void CutGrassDropsCoinsThatAddToTheBalance()
+        {
+            Play();
+            Example.Build.Set(Object.FindObjectOfType<GameElements.CoinsGenerator>(), "chance", 1f);
+
+            Key(KeyCode.RightArrow);
+            Wait(2f);
+            int coins = GameObject.FindGameObjectsWithTag("Coin").Length;
+            Assert.True(coins > 0);
+            Key(KeyCode.LeftArrow);
+            Wait(2f);
+
+            Assert.True(Balance.GetNumCoins() > 0);
+            Assert.True(GameObject.FindGameObjectsWithTag("Coin").Length < coins + 5);
+        }
+
+        [Fact]
+        public void FuelDrainsFromTheFirstMoveAndTheJerrycanFillsIt()
+        {
+            Play();
+            Wait(2f);
+            Assert.Equal(1f, GrassCutter.GetNumFuel());
+
+            Key(KeyCode.RightArrow);
+            Assert.Equal("[green]", Text("BatteryBar0Green"));
+            Wait(22f);
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.28f, 0.35f);
+            Assert.Null(Text("BatteryBar0Green"));
+            Assert.Equal("[yellow]", Text("BatteryBar1Yellow"));
+            Key(KeyCode.LeftArrow);
+            Wait(2f);
+            Key(KeyCode.UpArrow);
+            Wait(1f);
+
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.95f, 1f);
+            Assert.Equal("[green]", Text("BatteryBar1Green"));
+        }
+
+        [Fact]
+        public void HittingAStoneCostsFuel()
+        {
+            Play(Example.Build.StoneLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(1f);
+
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.85f, 0.92f);
+        }
+
+        [Fact]
+        public void AnEmptyTankEndsTheRun()
+        {
+            Play();
+            bool outOfFuel = false;
+            EventManager.AddEventListener("outOfFuel", () => outOfFuel = true);
+
+            Key(KeyCode.RightArrow);
+            Wait(35f);
+
+            Assert.True(outOfFuel);
+            Assert.False(Game.PlayState);
+            Assert.Equal(Phrase.GetPhrase(177), Text("OutOfEnergyTitle"));
+        }
+
+        [Fact]
+        public void FuelLeftGivesTheStars()
+        {
+            Play();
+            Key(KeyCode.RightArrow);
+            Wait(23f);
+            Key(KeyCode.UpArrow);
+            Wait(0.5f);
+            Key(KeyCode.LeftArrow);
+            Wait(2f);
+
+            Assert.Equal(2, Data.StartsData.GetNumStarsToLevel(LevelManager.NORMAL_TYPE, 1));
+        }
+
+        [Fact]
+        public void PauseStopsTheGameAndContinueCountsDownFirst()
+        {
+            Play();
+            Key(KeyCode.RightArrow);
+            Wait(0.3f);
+
+            Click("ButtonPause");
+            float x = Position.x;
+            Wait(1f);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal(x, Position.x);
+            Assert.Equal(Phrase.GetPhrase(186), Text("PauseTitle"));
+            Click("ButtonContinue");
+            Assert.Equal("3", Text("Counter"));
+            Wait(2.1f);
+            Assert.Equal("1", Text("Counter"));
+            Assert.Equal(0f, Time.timeScale);
+            Wait(1f);
+
+            Assert.Equal(1f, Time.timeScale);
+            Wait(0.3f);
+            Assert.True(Position.x > x);
+        }
+
+        [Fact]
+        public void PauseRestartsTheLevelForAnHpOrLeavesIt()
+        {
+            Play();
+            Key(KeyCode.RightArrow);
+            Click("ButtonPause");
+
+            Click("ButtonRepeat");
+            Wait(0.5f);
+            Assert.Equal(3, HealthData.NumHP);
+            Assert.False(Game.Started);
+            Assert.Equal(1f, Time.timeScale);
+            Key(KeyCode.Escape);
+            Click("ButtonSelectLevelPause");
+            Wait(0.5f);
+            Scene(Scenes.SelectLevel);
+        }
+
+        [Fact]
+        public void TutorialMessagesShowOnceOnTheLevelsTheyName()
+        {
+            Start();
+            LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            Assert.Equal(Phrase.GetPhrase(202) + "\n" + Phrase.GetPhrase(203), Text("MessageText"));
+            Click("WindowMessageClose");
+
+            LevelManager.ReplayLevel();
+            Wait(0.5f);
+            Assert.False(Shows("WindowMessage"));
+            LevelData.SetTimeLevelComplete(1, 60, LevelManager.NORMAL_TYPE);
+            LevelManager.OpenLevel(2, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            Assert.False(Shows("WindowMessage"));
+        }
+    }
+}
