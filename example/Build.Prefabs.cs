@@ -27,6 +27,10 @@ namespace Example
             Engine.RegisterPrefab("Powerups/ForceFieldBlue", ForceFieldBluePrefab);
             Engine.RegisterPrefab("Powerups/ShockwaveGrassCutter", ShockwavePrefab);
             Engine.RegisterPrefab("Powerups/BombWithTimer", BombWithTimerPrefab);
+            foreach (string effect in new[] { "SpecialEffects/SpEffectMud", "SpecialEffects/SpEffectWater", "SpecialEffects/ExplosionMobile" })
+            {
+                Engine.RegisterPrefab(effect, () => Obj(effect.Substring(effect.LastIndexOf('/') + 1)));
+            }
             Engine.RegisterPrefab("GameElements/AdditionalElements/CharacterLight", () => Obj("CharacterLight").AddComponent<Light>().gameObject);
         }
 
@@ -55,6 +59,12 @@ namespace Example
             {
                 for (int x = 1; x <= 5; x++)
                 {
+                    if (type == LevelManager.NORMAL_TYPE && number == BoxLevel && z == 0 && (x == 2 || x == 4))
+                    {
+                        if (x == 2) BoxAt(level, x, z);
+                        else Element<Mud>(level, "Mud", GameElementsList.MUD, x, z, true);
+                        continue;
+                    }
                     if (type == LevelManager.NORMAL_TYPE && number == StoneLevel && x == 3 && z == 0)
                     {
                         GameObject stone = Cell(level, "Stone", x, z);
@@ -83,6 +93,28 @@ namespace Example
                 }
             }
             return level;
+        }
+
+        /// <summary>The normal level whose lawn has a box to push into mud on its first row; losing one box fails it.</summary>
+        public const int BoxLevel = 5;
+
+        private static void BoxAt(GameObject level, int x, int z)
+        {
+            Set(level.GetComponent<LevelSetting>(), "numFailsBoxes", (byte)1);
+            GameObject box = Cell(level, "Box", x, z);
+            box.tag = GameElementsList.BOX;
+            box.AddComponent<Rigidbody>().useGravity = false;
+            box.AddComponent<BoxCollider>().size = new Vector3(0.9f, 0.9f, 0.9f);
+            box.AddComponent<Box>();
+        }
+
+        /// <summary>An element of the game on one cell, with its tag and collider.</summary>
+        private static T Element<T>(GameObject level, string name, string tag, int x, int z, bool trigger) where T : Component
+        {
+            GameObject go = Cell(level, name, x, z);
+            go.tag = tag;
+            go.AddComponent<BoxCollider>().isTrigger = trigger;
+            return go.AddComponent<T>();
         }
 
         /// <summary>The normal level whose lawn has a stone in the middle of its first row, in place of grass.</summary>

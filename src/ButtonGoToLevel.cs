@@ -30,6 +30,7 @@ public class ButtonGoToLevel : MonoBehaviour
         if (goToMainScreen)
         {
             PreloaderGame.ShowAndLoadScene(Scenes.StartScreen);
+            return;
         }
         else if (!LevelManager.CurrentType.Equals("Normal"))
         {

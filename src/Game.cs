@@ -38,6 +38,7 @@ public class Game : MonoBehaviour
 		Instantiate(Resources.Load<GameObject>(CHARACTERS_PATH + CharactersData.GetNameCurrentCharacter()));
 
 		EventManager.AddEventListener("gameOver", GameOver);
+		EventManager.AddEventListener("levelClear", UnlockNextLevel);
 		EventManager.AddEventListener("continiosGame", ContinueGame);
 		Inited = true;
 	}
@@ -62,6 +63,14 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
+	/// A cleared level opens the next one of its pack.
+	/// </summary>
+	private void UnlockNextLevel()
+	{
+		LevelData.SetStatus(LevelManager.CurrentLevel + 1, LevelManager.CurrentType, LevelData.Status.unblock);
+	}
+
+	/// <summary>
 	/// After an ad watched out of fuel: part of the tank comes back and the run goes on.
 	/// </summary>
 	private void ContinueGame()
@@ -76,6 +85,7 @@ public class Game : MonoBehaviour
 	void OnDestroy()
 	{
 		EventManager.RemoveEventListener("gameOver", GameOver);
+		EventManager.RemoveEventListener("levelClear", UnlockNextLevel);
 		EventManager.RemoveEventListener("continiosGame", ContinueGame);
 		Started = false;
 		PlayState = false;

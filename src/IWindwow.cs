@@ -23,17 +23,17 @@ public class IWindwow : MonoBehaviour {
   }
 
   public void close() {
-    // The callback runs before the window is hidden, and on every close.
-    if (callback != null) {
-      callback();
-    }
-
     if ( ! ignoreCloseListener) {
       Controls.ControlManager.RemoveListener(Controls.ControlManager.CommandType.close, close);
     }
 
     if (gameObject != null) {
       gameObject.SetActive(false);
+    }
+
+    // The callback runs after the window is hidden, so it may open this window again, and on every close.
+    if (callback != null) {
+      callback();
     }
   }
 }
