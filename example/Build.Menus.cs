@@ -129,6 +129,7 @@ namespace Example
             }
             Set(shop, "tiles", tiles.ToArray());
             Set(shop, "characters", characters);
+            Set(shop, "labelCharacter", Label("CharacterInfo", shop.transform));
             Button("BuyPack_attack", shop.transform, shop, "buyPack", "attack.grasscutter");
             Button("GiftPack_accelerate", shop.transform, shop, "buyPack", "PACK_ACCELERATE_AND_MUD");
         }

@@ -1,8 +1,10 @@
 using Data;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The character shop: a tile for each character; an owned one is selected by tapping its tile.
+/// The character shop: a tile for each character; an owned one is selected by tapping its tile,
+/// and the selected one's name, pack and ability are shown.
 /// A paid pack is bought through the store; a free pack gives a random character of it.
 /// </summary>
 public class WindowShopCharacter : IWindwow
@@ -15,10 +17,29 @@ public class WindowShopCharacter : IWindwow
 	private ItemCharacterPreview[] tiles;
 	[SerializeField]
 	private string[] characters;
+	[SerializeField]
+	private Text labelCharacter;
 
 	void Awake()
 	{
 		instance = this;
+	}
+
+	void OnEnable()
+	{
+		EventManager.AddEventListener(CharactersData.DISPATCH_SELECT_LAWN_MOWER, ShowSelected);
+		ShowSelected();
+	}
+
+	void OnDisable()
+	{
+		EventManager.RemoveEventListener(CharactersData.DISPATCH_SELECT_LAWN_MOWER, ShowSelected);
+	}
+
+	private void ShowSelected()
+	{
+		string id = CharactersData.GetNameCurrentCharacter();
+		labelCharacter.text = CharactersData.GetName(id) + " / " + CharactersData.GetPackNameMower(id) + " / " + CharactersData.GetDescriptionAbility(id);
 	}
 
 	public static void Open()

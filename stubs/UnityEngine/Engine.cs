@@ -111,7 +111,7 @@ namespace UnityEngine
 
             foreach (MonoBehaviour mb in behaviours.ToArray())
             {
-                if (!mb.startCalled && mb.awakeCalled && IsRunning(mb))
+                if (!mb.startCalled && mb.awakeCalled && !mb.destroyQueued && IsRunning(mb))
                 {
                     mb.startCalled = true;
                     object r = Call(mb, "Start");
