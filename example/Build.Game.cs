@@ -43,6 +43,9 @@ namespace Example
                 "game", game);
             GameObject keys = Obj("KeysHint", start.transform);
             Add<Controls.ControlInfoLabel>(keys, "label", Label("KeyHintUpLabel", keys.transform), "command", Controls.ControlManager.CommandType.up);
+            Boosters(start.transform, root);
+            AbilityButtons(hud.transform);
+            DynamicInfo(hud.transform);
             Add<StartGameLabel>(start, "buttonsPC", keys, "joystickPC", Obj("PadHint", start.transform),
                 "joysticks", Joysticks(root, move), "pauseScreen", pause);
 
@@ -64,7 +67,9 @@ namespace Example
             Add<CoinsGenerator>(Obj("CoinsGenerator"), "exampleCoin", CoinObject().GetComponent<Coin>());
             GameObject jerrycan = Obj("EnergyController");
             Add<EnergyController>(jerrycan, "energy", EnergyObject(false), "soundCreateEnergy", Asset<AudioClip>("Audio/AroundWorld/CreateEnergy"));
-            Add<PowerupManager>(Obj("PowerupManager"));
+            Add<PowerupManager>(Obj("PowerupManager"), "powerupGunNormal", Container(Powerup.TypePowerup.GunNormal), "powerupGunThreeShots", Container(Powerup.TypePowerup.GunThreeShort),
+                "powerupGunThreeDifVectors", Container(Powerup.TypePowerup.GunThreeDifVectors), "powerupGunPowerball", Container(Powerup.TypePowerup.GunPowerball),
+                "powerupGunForcefield", Container(Powerup.TypePowerup.GunForceField));
         }
 
         private static FuelGUI FuelGauge(Transform parent)
@@ -122,7 +127,7 @@ namespace Example
             MenuGUI menu = Add<MenuGUI>(go, "startItem", watch, "itemsGUI", Rows(new[] { watch, refuse, repeat, home }));
             Set(screen, "label", Phrase("OutOfEnergyTitle", go.transform, 177).gameObject, "contGameLabels", cont, "substrateButtons", Obj("Substrate", go.transform),
                 "buttons", new[] { repeat.gameObject, home.gameObject }, "labelLevelFiled", Obj("OutOfFuelLevel", go.transform),
-                "infoDynamicalScore", Obj("OutOfFuelScore", go.transform), "menuGUI", menu);
+                "infoDynamicalScore", DynamicalScore("OutOfFuelScore", go.transform), "menuGUI", menu);
             screen.label.SetActive(false);
             return screen;
         }
@@ -138,7 +143,7 @@ namespace Example
             GameObject minus = Obj("MinusHP", go.transform, false);
             Set(screen, "label", Label("LevelFailedTitle", go.transform, "GAME OVER").gameObject, "substrateButtons", Obj("Substrate", go.transform),
                 "labelsGameOver", new[] { repeat.gameObject, select.gameObject, home.gameObject }, "labelLevelFiled", Obj("FailedLevel", go.transform),
-                "infoDynamicalScore", Obj("FailedScore", go.transform), "menuGUI", menu, "minusHP", minus,
+                "infoDynamicalScore", DynamicalScore("FailedScore", go.transform), "menuGUI", menu, "minusHP", minus,
                 "labelOldHP", Label("OldHP", minus.transform), "labelHP", Label("HP", minus.transform));
             return screen;
         }

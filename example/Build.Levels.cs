@@ -26,7 +26,8 @@ namespace Example
                 "IconBlock", Label("ComicsIntroLocked", comics.transform, "locked").gameObject, "substrateUnlock", Obj("Open", comics.transform), "substrateLock", Obj("Closed", comics.transform));
             LevelSelectScreen screen = Add<LevelSelectScreen>(tiles, "exampleTile", LevelTile<ItemSelectLevel>("LevelTile", null, false), "pageViewer", viewer,
                 "commicsTiles", new[] { comics.GetComponent<ItemSelectCommics>() });
-            Button("ButtonMasterPack", root, screen, "openMasterPack");
+            Button master = Button("ButtonMasterPack", root, screen, "openMasterPack");
+            Label("DynamicRecord", master.transform).gameObject.AddComponent<LabelDynamicRecord>();
             Button("ButtonNextPage", root, screen, "nextPage");
             Button("ButtonLastPage", root, screen, "lastPage");
 

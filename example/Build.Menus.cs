@@ -41,6 +41,12 @@ namespace Example
             {
                 Button("Buy_" + pack, store.transform, store, "buy", pack);
             }
+            foreach (Powerups.PowerupsData.TypePowerup type in new[] { Powerups.PowerupsData.TypePowerup.Battery, Powerups.PowerupsData.TypePowerup.BlueForceField, Powerups.PowerupsData.TypePowerup.ShockWave })
+            {
+                Button buy = Button("BuyBooster" + type, store.transform);
+                buy.onClick.AddPersistentListener(Add<ItemAdditionalPowerup>(buy.gameObject, "typePowerup", type, "labelCount", Label("BuyBooster" + type + "Count", buy.transform),
+                    "labelPrice", Label("BuyBooster" + type + "Price", buy.transform)), "Buy");
+            }
             WindowSkills skills = Window<WindowSkills>("WindowSkills", root, 15);
             SkillTiers(skills.transform);
             WindowCurrentRank ranks = Window<WindowCurrentRank>("WindowCurrentRank", root, 20);

@@ -27,6 +27,7 @@ namespace Example
             Engine.RegisterPrefab("Powerups/ForceFieldBlue", ForceFieldBluePrefab);
             Engine.RegisterPrefab("Powerups/ShockwaveGrassCutter", ShockwavePrefab);
             Engine.RegisterPrefab("Powerups/BombWithTimer", BombWithTimerPrefab);
+            Engine.RegisterPrefab("GUI/RespawnTimer", RespawnTimerPrefab);
             foreach (string effect in new[] { "SpecialEffects/SpEffectMud", "SpecialEffects/SpEffectWater", "SpecialEffects/ExplosionMobile" })
             {
                 Engine.RegisterPrefab(effect, () => Obj(effect.Substring(effect.LastIndexOf('/') + 1)));
@@ -59,20 +60,7 @@ namespace Example
             {
                 for (int x = 1; x <= 5; x++)
                 {
-                    if (type == LevelManager.NORMAL_TYPE && number == BoxLevel && z == 0 && (x == 2 || x == 4))
-                    {
-                        if (x == 2) BoxAt(level, x, z);
-                        else Element<Mud>(level, "Mud", GameElementsList.MUD, x, z, true);
-                        continue;
-                    }
-                    if (type == LevelManager.NORMAL_TYPE && number == StoneLevel && x == 3 && z == 0)
-                    {
-                        GameObject stone = Cell(level, "Stone", x, z);
-                        stone.tag = GameElementsList.STONE;
-                        stone.AddComponent<BoxCollider>().isTrigger = true;
-                        stone.AddComponent<Stone>();
-                        continue;
-                    }
+                    if (type == LevelManager.NORMAL_TYPE && PlaceElement(level, number, x, z)) continue;
                     GameObject grass = Cell(level, "Grass_" + x + "_" + z, x, z);
                     grass.tag = GameElementsList.GRASS;
                     grass.AddComponent<BoxCollider>().isTrigger = true;
@@ -95,8 +83,6 @@ namespace Example
             return level;
         }
 
-        /// <summary>The normal level whose lawn has a box to push into mud on its first row; losing one box fails it.</summary>
-        public const int BoxLevel = 5;
 
         private static void BoxAt(GameObject level, int x, int z)
         {
@@ -117,9 +103,6 @@ namespace Example
             return go.AddComponent<T>();
         }
 
-        /// <summary>The normal level whose lawn has a stone in the middle of its first row, in place of grass.</summary>
-        public const int StoneLevel = 3;
-
         /// <summary>The normal level whose lawn hides the door to the first Terminator level, at its first row's end.</summary>
         public const int SecretDoorLevel = 4;
 
@@ -137,18 +120,19 @@ namespace Example
             GameObject level = Obj("LevelDynamical");
             level.AddComponent<LevelSetting>();
             Cell(level, "StartPoint", 14, 5).AddComponent<StartPoint>();
-            GameObject grass = Obj("GrassCell", level.transform, false);
+            GameObject grass = Obj("GrassCell");
             grass.tag = GameElementsList.GRASS;
             grass.AddComponent<BoxCollider>().isTrigger = true;
             grass.AddComponent<MeshRenderer>();
             grass.AddComponent<Grass>();
-            GameObject tree = Obj("TreeCell", level.transform, false);
+            GameObject tree = Obj("TreeCell");
             tree.tag = GameElementsList.TREE;
             tree.AddComponent<BoxCollider>();
             tree.AddComponent<Tree>();
             GameObject field = Obj("Field", level.transform);
             LevelGenerator generator = Add<LevelGenerator>(field, "parent", field.transform, "grass", grass, "obstacles", new[] { tree });
             Add<LevelDynamic>(level, "levelGenerator", generator);
+            EndlessRivals(level);
             for (int x = -1; x <= 30; x++)
             {
                 for (int z = -1; z <= 11; z++)
@@ -190,6 +174,7 @@ namespace Example
             }
             Add<GrassCutter>(mower, "bodyForRotate", model.transform);
             Add<GrassCutterAddiotionalSettings>(mower, "counter", Obj("Counter", mower.transform), "indicatorSuperHeros", new GameObject[0]);
+            DroneGuns(mower);
             return mower;
         }
 

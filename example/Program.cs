@@ -82,7 +82,7 @@ namespace Example
             }
         }
 
-        /// <summary>The scene's index, then each active window and text, one a line.</summary>
+        /// <summary>The scene's index, then each active window and text, on the screen or in the level, one a line.</summary>
         public static List<string> Show()
         {
             List<string> lines = new List<string> { "scene " + Engine.CurrentScene };
@@ -94,6 +94,8 @@ namespace Example
                     if (IsWindow(c.GetType())) lines.Add("window " + go.name);
                     Text text = c as Text;
                     if (text != null && text.enabled && text.text.Length > 0) lines.Add(ShownName(go) + ": " + text.text);
+                    TextMesh mesh = c as TextMesh;
+                    if (mesh != null && mesh.text.Length > 0) lines.Add(go.name + ": " + mesh.text);
                     Button button = c as Button;
                     if (button != null && button.enabled && button.interactable) lines.Add("button " + go.name);
                 }

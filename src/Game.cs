@@ -44,7 +44,7 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first move starts the run once.
+	/// The first move starts the run once and puts away what was shown before it.
 	/// </summary>
 	public void StartGame()
 	{
@@ -55,6 +55,7 @@ public class Game : MonoBehaviour
 		Started = true;
 		PlayState = true;
 		EventManager.DispatchEvent("startGame");
+		StartGameLabel.Hide();
 	}
 
 	private void GameOver()
@@ -90,5 +91,6 @@ public class Game : MonoBehaviour
 		Started = false;
 		PlayState = false;
 		Inited = false;
+		Powerups.PowerupsController.Reset();
 	}
 }

@@ -114,7 +114,7 @@ namespace Program.Tests
             Wait(0.5f);
             Assert.Equal("W", Text("KeyHintUpLabel"));
 
-            Key(KeyCode.UpArrow);
+            Key(KeyCode.Z);
 
             Assert.Equal(Controls.DataKeys.GetKeyName(KeyCode.UpArrow), Text("KeyHintUpLabel"));
             Assert.Equal(0, PlayerPrefs.GetInt("MAIN_CONTROL_KEYBOARD", -1));

@@ -1,0 +1,220 @@
+using AchievementsGame;
+using Data;
+using Powerups;
+using UnityEngine;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>What a level holds besides grass: hazards, monsters, animals, abilities, pickups, boosters, the endless level.</summary>
+    public class ElementTests : GameTest
+    {
+        private void Play(int level)
+        {
+            if (Engine.CurrentScene != Scenes.StartScreen) Start();
+            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
+            LevelManager.OpenLevel((byte)level, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            while (Shows("WindowMessage")) Click("WindowMessageClose");
+        }
+
+        private static Transform Mower()
+        {
+            return GameObject.Find(CharactersData.GetNameCurrentCharacter()).transform;
+        }
+
+        private static bool Active(string name)
+        {
+            return GameObject.Find(name) != null;
+        }
+
+        [Fact]
+        public void WaterSwallowsAPushedBoxAndDrownsTheMowerWhoStartsOverForFuel()
+        {
+            Play(Example.Build.WaterLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(2.5f);
+            Assert.False(Active("Box"));
+            Assert.False(Active("Water_4_0"));
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.DROP));
+            Assert.True(Mower().position.x > 4.5f);
+            Assert.True(Game.PlayState);
+
+            Key(KeyCode.UpArrow);
+            Wait(0.5f);
+            float fuel = GrassCutter.GetNumFuel();
+            Key(KeyCode.LeftArrow);
+            Wait(2f);
+
+            Assert.Equal(Vector3.zero, Mower().position);
+            Assert.InRange(fuel - GrassCutter.GetNumFuel(), 0.2f, 0.25f);
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.DIVER));
+        }
+
+        [Fact]
+        public void RammingAMonsterCostsFuelAndItComesBackAfterItsCountdown()
+        {
+            Play(Example.Build.RivalLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(1f);
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.78f, 0.8f);
+            Assert.False(Active("GrassMonster"));
+            Assert.Matches("^0[45]$", Text("RespawnTime"));
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.KAMIKAZE));
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.DESTROYER));
+
+            Wait(5f);
+            Assert.True(Active("GrassMonster"));
+            Assert.Null(Text("RespawnTime"));
+        }
+
+        [Fact]
+        public void DrivingAtABirdScaresItAway()
+        {
+            Play(Example.Build.BirdLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(0.5f);
+            Assert.True(GameObject.Find("Bird").transform.position.y > 0f);
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.SCARED_BIRDS));
+            Wait(2f);
+
+            Assert.False(Active("Bird"));
+        }
+
+        [Fact]
+        public void TheAbilityKeySpeedsTheMowerUpOnceForFiveSeconds()
+        {
+            Play(Example.Build.BirdLevel);
+            Key(KeyCode.RightArrow);
+            Wait(0.1f);
+            float normal = GrassCutter.GetVelocityTotal();
+            Assert.True(normal > 0f);
+
+            Key(KeyCode.LeftControl);
+            Assert.Equal(normal * 1.5f, GrassCutter.GetVelocityTotal(), 3);
+            Assert.False(Active("ButtonAdditionalOpportunity"));
+            Wait(5f);
+            Key(KeyCode.LeftArrow);
+            Wait(0.1f);
+            Assert.Equal(normal, GrassCutter.GetVelocityTotal(), 3);
+            Key(KeyCode.LeftControl);
+            Assert.Equal(normal, GrassCutter.GetVelocityTotal(), 3);
+        }
+
+        [Fact]
+        public void TheBombBlowsUpEveryMonsterAndIsReadyAgain()
+        {
+            Play(Example.Build.RivalLevel);
+            Key(KeyCode.UpArrow);
+
+            Click("ButtonBomb");
+
+            Assert.False(Active("GrassMonster"));
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.DESTROYER));
+            Assert.True(Active("ButtonBomb"));
+            Assert.False(Active("ButtonBombOff"));
+        }
+
+        [Fact]
+        public void APickedUpGunContainerArmsTheDroneWhichFires()
+        {
+            Start();
+            for (int i = 0; i < FuelData.MAXIMAL_LEVEL; i++) FuelData.UpgradeAfterLevelComplete(LevelData.NUM_LEVELS);
+            Play(16);
+            Key(KeyCode.RightArrow);
+            PowerupContainer container = null;
+            for (int second = 0; container == null && second < 120; second++)
+            {
+                Wait(1f);
+                container = Object.FindObjectOfType<PowerupContainer>();
+            }
+            Assert.NotNull(container);
+            Assert.Equal("30", Text("ContainerTime"));
+
+            Key(KeyCode.LeftArrow);
+            Wait(2.5f);
+            if (container != null) Key(KeyCode.UpArrow);
+            Wait(0.5f);
+
+            Assert.True(container == null);
+            Assert.True(Active("GunThreeShots"));
+            Assert.False(Active("GunNormal"));
+            Key(KeyCode.Z);
+            Wait(0.2f);
+            Assert.NotEmpty(Object.FindObjectsOfType<BullletDroneGun>());
+        }
+
+        [Fact]
+        public void ABatteryBoughtAndSwitchedOnBeforeTheRunEnlargesTheTankOnce()
+        {
+            Start();
+            PowerupsData.UpgradeAfterLevelComplete(PowerupsData.NUM_LEVEL_TO_UPGRADE[0]);
+            Balance.AddCoins(PowerupsData.GetPrice(PowerupsData.TypePowerup.Battery));
+            Click("ButtonStore");
+            Click("BuyBoosterBattery");
+            Assert.Equal("0", Text("CoinsCount"));
+            Click("WindowStoreClose");
+
+            Play(2);
+            Assert.Equal("4", Text("BoosterBattery/BoosterBatteryCount"));
+            Click("BoosterBattery");
+            Assert.Equal(Phrase.GetPhrase(154), Text("BoosterBattery/BoosterBatteryState"));
+            Key(KeyCode.RightArrow);
+
+            Assert.Equal("[green]", Text("BigBatteryBar3Green"));
+            Assert.Equal(3, PowerupsData.GetCount(PowerupsData.TypePowerup.Battery));
+            LevelManager.ReplayLevel();
+            Wait(0.5f);
+            Assert.Equal(Phrase.GetPhrase(153), Text("BoosterBattery/BoosterBatteryState"));
+        }
+
+        [Fact]
+        public void ABlueForceFieldFromItsButtonTakesTheMonstersHit()
+        {
+            Start();
+            PowerupsData.UpgradeAfterLevelComplete(PowerupsData.NUM_LEVEL_TO_UPGRADE[0]);
+            PowerupsData.UpgradeAfterLevelComplete(PowerupsData.NUM_LEVEL_TO_UPGRADE[1]);
+            Play(Example.Build.RivalLevel);
+            Assert.False(Active("ButtonBlueForceField"));
+
+            Click("BoosterBlueForceField");
+            Key(KeyCode.RightArrow);
+            Click("ButtonBlueForceField");
+            Wait(1f);
+
+            Assert.False(Active("GrassMonster"));
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.98f, 1f);
+            Assert.False(Active("ButtonBlueForceField"));
+        }
+
+        [Fact]
+        public void EndlessLevelCountsCutGrassKeepsTheRecordAndItsMonsterCloses()
+        {
+            Start();
+            LevelManager.OpenLevel(0, LevelManager.DYNAMICAL, true);
+            Wait(0.5f);
+            Transform monster = GameObject.Find("GrassMonster0").transform;
+            Assert.False(Active("GrassMonster1"));
+
+            Key(KeyCode.RightArrow);
+            Wait(2f);
+            float distance = Vector3.Distance(monster.position, Mower().position);
+            Wait(3f);
+
+            Assert.True(Vector3.Distance(monster.position, Mower().position) < distance - 1f);
+            int cut = LevelDynamic.NumGrass;
+            Assert.True(cut > 0);
+            Assert.Equal(cut.ToString("D4"), Text("DynamicGrass"));
+            Click("ButtonPause");
+            Click("ButtonHomePause");
+            Wait(0.5f);
+            Assert.Equal(cut, LevelDynamic.NumRecordGrass);
+            Click("ButtonPlay");
+            Wait(0.5f);
+            Assert.Equal(Phrase.GetPhrase(Phrase.RECORD) + ": " + cut, Text("ButtonMasterPack/DynamicRecord"));
+        }
+    }
+}
