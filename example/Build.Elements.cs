@@ -22,6 +22,9 @@ namespace Example
         /// <summary>The normal level with a bird sitting on the grass of its first row.</summary>
         public const int BirdLevel = 12;
 
+        /// <summary>The normal level whose first row holds sand, driftwood, grass and mud, in that order.</summary>
+        public const int TerrainLevel = 13;
+
         /// <summary>Places what a normal level's lawn has on this cell; true where it takes the grass's place.</summary>
         private static bool PlaceElement(GameObject level, int number, int x, int z)
         {
@@ -33,6 +36,13 @@ namespace Example
             if ((number == BoxLevel || number == WaterLevel) && x == 2 && z == 0)
             {
                 BoxAt(level, x, z);
+                return true;
+            }
+            if (number == TerrainLevel && z == 0 && x != 3 && x < 5)
+            {
+                if (x == 1) Element<Sand>(level, "Sand", GameElementsList.SAND, x, z, true);
+                else if (x == 2) Element<Driftwood>(level, "Driftwood", GameElementsList.DRIFTWOOD, x, z, true);
+                else Element<Mud>(level, "Mud", GameElementsList.MUD, x, z, true);
                 return true;
             }
             if (number == BoxLevel && x == 4 && z == 0)

@@ -53,6 +53,28 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void SandSlowsDriftwoodCostsFuelAndMudSendsTheMowerBack()
+        {
+            Play(Example.Build.TerrainLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(0.5f);
+            Assert.InRange(GrassCutter.GetVelocityTotal(), 0.1f, 1f);
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.OFF_ROAD_VEHICLE));
+            Wait(2f);
+            Assert.False(Active("Driftwood"));
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.85f, 0.9f);
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.I_AM_IN_THE_TANK));
+            Wait(2f);
+
+            Assert.Equal(0f, GrassCutter.GetVelocityTotal());
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.55f, 0.62f);
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.PIG));
+            Wait(0.8f);
+            Assert.Equal(Vector3.zero, Mower().position);
+        }
+
+        [Fact]
         public void RammingAMonsterCostsFuelAndItComesBackAfterItsCountdown()
         {
             Play(Example.Build.RivalLevel);
