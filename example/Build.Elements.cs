@@ -25,6 +25,9 @@ namespace Example
         /// <summary>The normal level whose first row holds sand, driftwood, grass and mud, in that order.</summary>
         public const int TerrainLevel = 13;
 
+        /// <summary>The first boss level, with a big monster standing in the middle of its first row.</summary>
+        public const int BossLevel = 25;
+
         /// <summary>Places what a normal level's lawn has on this cell; true where it takes the grass's place.</summary>
         private static bool PlaceElement(GameObject level, int number, int x, int z)
         {
@@ -63,6 +66,11 @@ namespace Example
             if (number == RivalLevel && x == 3 && z == 0)
             {
                 RivalAt(level, "GrassMonster", x, z);
+                return true;
+            }
+            if (number == BossLevel && x == 3 && z == 0)
+            {
+                Set(RivalAt(level, "GrassMonsterBig", x, z), "numHealth", (sbyte)20);
                 return true;
             }
             if (number == BirdLevel && x == 2 && z == 0)

@@ -93,6 +93,19 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ABossHitLeavesAThirdOfTheTankAndTheBossStands()
+        {
+            Play(Example.Build.BossLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(1f);
+
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.34f, 0.35f);
+            Assert.True(Active("GrassMonsterBig"));
+            Assert.Equal(0, AchievementsData.GetCurrentNumAction(AchievementsData.DESTROYER));
+        }
+
+        [Fact]
         public void DrivingAtABirdScaresItAway()
         {
             Play(Example.Build.BirdLevel);
