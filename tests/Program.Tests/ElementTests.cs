@@ -9,20 +9,6 @@ namespace Program.Tests
     /// <summary>What a level holds besides grass: hazards, monsters, animals, abilities, pickups, boosters, the endless level.</summary>
     public class ElementTests : GameTest
     {
-        private void Play(int level)
-        {
-            if (Engine.CurrentScene != Scenes.StartScreen) Start();
-            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
-            LevelManager.OpenLevel((byte)level, LevelManager.NORMAL_TYPE, true);
-            Wait(0.5f);
-            while (Shows("WindowMessage")) Click("WindowMessageClose");
-        }
-
-        private static Transform Mower()
-        {
-            return GameObject.Find(CharactersData.GetNameCurrentCharacter()).transform;
-        }
-
         private static bool Active(string name)
         {
             return GameObject.Find(name) != null;

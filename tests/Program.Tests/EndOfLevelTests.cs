@@ -7,15 +7,6 @@ namespace Program.Tests
     /// <summary>What follows a level's end: the result screens, their windows and buttons.</summary>
     public class EndOfLevelTests : GameTest
     {
-        private void Play(byte level)
-        {
-            Start();
-            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
-            LevelManager.OpenLevel(level, LevelManager.NORMAL_TYPE, true);
-            Wait(0.5f);
-            if (Shows("WindowMessage")) Click("WindowMessageClose");
-        }
-
         /// <summary>Cuts the plain lawn's two rows, then lets the result screen count up.</summary>
         private void CutAll()
         {
@@ -144,7 +135,7 @@ namespace Program.Tests
             Assert.Null(Text("OutOfEnergyTitle"));
             Key(KeyCode.UpArrow);
             Wait(0.5f);
-            Assert.True(GameObject.Find(Data.CharactersData.GetNameCurrentCharacter()).transform.position.z > 0.5f);
+            Assert.True(Mower().position.z > 0.5f);
             Wait(12f);
 
             Assert.False(Game.PlayState);

@@ -98,6 +98,23 @@ namespace Program.Tests
             Start();
         }
 
+        /// <summary>Opens a normal level from the start screen, as if those before it were cleared, with its tutorial messages closed.</summary>
+        protected void Play(int level = 1)
+        {
+            if (Engine.CurrentScene != Scenes.StartScreen) Start();
+            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
+            LevelManager.OpenLevel((byte)level, LevelManager.NORMAL_TYPE, true);
+            Wait(0.5f);
+            Scene(Scenes.Game);
+            while (Shows("WindowMessage")) Click("WindowMessageClose");
+        }
+
+        /// <summary>The selected mower in the level.</summary>
+        protected static Transform Mower()
+        {
+            return GameObject.Find(Data.CharactersData.GetNameCurrentCharacter()).transform;
+        }
+
         protected List<string> Show()
         {
             return Example.Program.Show();

@@ -7,21 +7,7 @@ namespace Program.Tests
     /// <summary>Playing a level: the game scene, driving, cutting, fuel, pause and the tutorial.</summary>
     public class PlayTests : GameTest
     {
-        private GameObject mower;
-
-        /// <summary>Opens a normal level from the start screen, with its tutorial messages closed.</summary>
-        private void Play(byte level = 1)
-        {
-            Start();
-            for (int i = 1; i < level; i++) LevelData.SetTimeLevelComplete(i, 60, LevelManager.NORMAL_TYPE);
-            LevelManager.OpenLevel(level, LevelManager.NORMAL_TYPE, true);
-            Wait(0.5f);
-            Scene(Scenes.Game);
-            if (Shows("WindowMessage")) Click("WindowMessageClose");
-            mower = GameObject.Find(Data.CharactersData.GetNameCurrentCharacter());
-        }
-
-        private Vector3 Position { get { return mower.transform.position; } }
+        private Vector3 Position { get { return Mower().position; } }
 
         [Fact]
         public void GameSceneBuildsTheLevelAndMowerAndTheFirstMoveStartsTheRun()
@@ -67,7 +53,6 @@ namespace Program.Tests
             LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
             Wait(0.5f);
             Click("WindowMessageClose");
-            mower = GameObject.Find("LawnMowerWhite");
             Vector3 joystick = GameObject.Find("JoystickStick").transform.position;
 
             Engine.SetMousePosition(joystick + new Vector3(50, 0, 0));

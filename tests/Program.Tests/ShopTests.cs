@@ -67,9 +67,9 @@ namespace Program.Tests
                 + " / " + CharactersData.GetDescriptionAbility(CharacterList.LAWN_MOWER_MILITARY), Text("CharacterInfo"));
             Restart();
             Assert.NotNull(GameObject.Find(CharacterList.LAWN_MOWER_MILITARY));
-            LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
-            Wait(0.5f);
-            Assert.NotNull(GameObject.Find(CharacterList.LAWN_MOWER_MILITARY).GetComponent<GrassCutter>());
+            Play(1);
+            Assert.NotNull(Mower().GetComponent<GrassCutter>());
+            Assert.Equal(CharacterList.LAWN_MOWER_MILITARY, Mower().name);
         }
 
         [Fact]
@@ -115,10 +115,7 @@ namespace Program.Tests
         public void CuttingGrassCountsTowardsItsAchievementWhichPopsUpAndIsListed()
         {
             PlayerPrefs.SetInt(AchievementsData.GRASSES_1000, 995);
-            Start();
-            LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
-            Wait(0.5f);
-            if (Shows("WindowMessage")) Click("WindowMessageClose");
+            Play(1);
 
             string log = Logged(() => { Key(KeyCode.RightArrow); Wait(2f); });
 
