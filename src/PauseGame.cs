@@ -17,9 +17,12 @@ public class PauseGame : MonoBehaviour
 		EventManager.AddEventListener("startGame", addListenerPause);
 	}
 
+	/// <summary>
+	/// Once the run starts the start label is gone, so the close command pauses from here on.
+	/// </summary>
 	void addListenerPause()
 	{
-
+		Controls.ControlManager.AddListener(Controls.ControlManager.CommandType.close, pause);
     }
 
 	public void pause()
@@ -76,5 +79,6 @@ public class PauseGame : MonoBehaviour
 	{
 		// _Paused is static, so it is cleared here or the next scene would start paused.
 		_Paused = false;
+		Controls.ControlManager.RemoveListener(Controls.ControlManager.CommandType.close, pause);
 	}
 }

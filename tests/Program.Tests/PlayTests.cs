@@ -187,13 +187,14 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void PauseStopsTheGameAndContinueCountsDownFirst()
+        public void EscapeDuringTheRunPausesAndContinueCountsDownFirst()
         {
             Play();
             Key(KeyCode.RightArrow);
             Wait(0.3f);
+            Assert.Null(Text("StartGameText"));
 
-            Click("ButtonPause");
+            Key(KeyCode.Escape);
             float x = Position.x;
             Wait(1f);
             Assert.Equal(0f, Time.timeScale);
