@@ -25,6 +25,9 @@ namespace Example
         /// <summary>The normal level whose first row holds sand, driftwood, grass and mud, in that order.</summary>
         public const int TerrainLevel = 13;
 
+        /// <summary>The normal level whose first row holds a spray, then a portal that leads to the second row's fourth cell.</summary>
+        public const int PortalLevel = 15;
+
         /// <summary>The first boss level, with a big monster standing in the middle of its first row.</summary>
         public const int BossLevel = 25;
 
@@ -68,6 +71,20 @@ namespace Example
                 RivalAt(level, "GrassMonster", x, z);
                 return true;
             }
+            if (number == PortalLevel && x == 1 && z == 0)
+            {
+                Spray spray = Element<Spray>(level, "Spray", GameElementsList.SPRAY, x, z, true);
+                Set(spray, "spray", Obj("SprayWater", spray.transform), "fountain", Obj("Fountain", spray.transform, false));
+                return true;
+            }
+            if (number == PortalLevel && x == 2 && z == 0)
+            {
+                GameObject portal = Cell(level, "Portal", x, z);
+                portal.AddComponent<BoxCollider>().size = new Vector3(0.2f, 1f, 0.2f);
+                portal.GetComponent<BoxCollider>().isTrigger = true;
+                Add<Portal>(portal, "exitPortal", Cell(level, "PortalExit", 4, 1).transform);
+                return true;
+            }
             if (number == BossLevel && x == 3 && z == 0)
             {
                 Set(RivalAt(level, "GrassMonsterBig", x, z), "numHealth", (sbyte)20);
@@ -90,6 +107,26 @@ namespace Example
             rival.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
             Obj("Body", rival.transform).AddComponent<AnimalAnimator>();
             return rival.AddComponent<Rival>();
+        }
+
+        /// <summary>A straight missile, of the mowers whose ability fires three; it bursts on what it meets.</summary>
+        private static GameObject StandartMissilePrefab()
+        {
+            GameObject go = Obj("StandartMissile");
+            Rigidbody body = go.AddComponent<Rigidbody>();
+            body.useGravity = false;
+            BoxCollider collider = go.AddComponent<BoxCollider>();
+            collider.isTrigger = true;
+            collider.size = new Vector3(0.3f, 0.3f, 0.3f);
+            GameObject wave = Obj("MissileShockwave", go.transform);
+            GameObject part = Obj("MissileWavePart", wave.transform);
+            BoxCollider blast = part.AddComponent<BoxCollider>();
+            blast.isTrigger = true;
+            blast.size = new Vector3(0.9f, 0.9f, 0.9f);
+            Add<ExplosionWavePart>(part, "childs", new ExplosionWavePart[0], "boxCollider", blast);
+            Add<StandartMissile>(go, "rBody", body, "particlesTrail", go.AddComponent<ParticleSystem>(), "rocketBody", Obj("Rocket", go.transform),
+                "shockwave", wave.AddComponent<Shockwave>());
+            return go;
         }
 
         /// <summary>The countdown shown where a monster died, until it comes back.</summary>

@@ -28,6 +28,7 @@ namespace Example
             Engine.RegisterPrefab("Powerups/ShockwaveGrassCutter", ShockwavePrefab);
             Engine.RegisterPrefab("Powerups/BombWithTimer", BombWithTimerPrefab);
             Engine.RegisterPrefab("GUI/RespawnTimer", RespawnTimerPrefab);
+            Engine.RegisterPrefab("Characters/Drone/Guns/StandartMissile", StandartMissilePrefab);
             foreach (string effect in new[] { "SpecialEffects/SpEffectMud", "SpecialEffects/SpEffectWater", "SpecialEffects/ExplosionMobile" })
             {
                 Engine.RegisterPrefab(effect, () => Obj(effect.Substring(effect.LastIndexOf('/') + 1)));

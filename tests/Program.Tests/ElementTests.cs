@@ -61,6 +61,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ASprayCostsFuelAndAPortalTakesTheMowerToItsExit()
+        {
+            Play(Example.Build.PortalLevel);
+
+            Key(KeyCode.RightArrow);
+            Wait(1f);
+
+            Assert.True(Active("Fountain"));
+            Assert.False(Active("SprayWater"));
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.88f, 0.9f);
+            Assert.Equal(1f, Mower().position.z, 1);
+            Assert.True(Mower().position.x > 4.5f);
+        }
+
+        [Fact]
         public void RammingAMonsterCostsFuelAndItComesBackAfterItsCountdown()
         {
             Play(Example.Build.RivalLevel);
@@ -123,6 +138,22 @@ namespace Program.Tests
             Assert.Equal(normal, GrassCutter.GetVelocityTotal(), 3);
             Key(KeyCode.LeftControl);
             Assert.Equal(normal, GrassCutter.GetVelocityTotal(), 3);
+        }
+
+        [Fact]
+        public void MissilesOfAMowerWithThemBlowUpTheMonsterAhead()
+        {
+            Start();
+            CharactersData.CharacterBuy(CharacterList.LAWN_MOWER_CROWN_WHITE, true);
+            Play(Example.Build.RivalLevel);
+
+            Key(KeyCode.RightArrow);
+            Key(KeyCode.LeftControl);
+            Wait(1f);
+
+            Assert.False(Active("GrassMonster"));
+            Assert.Equal(1, AchievementsData.GetCurrentNumAction(AchievementsData.DESTROYER));
+            Assert.Equal(0, AchievementsData.GetCurrentNumAction(AchievementsData.KAMIKAZE));
         }
 
         [Fact]
