@@ -224,7 +224,7 @@ namespace Example
         /// </summary>
         private static void Boosters(Transform startLabel, Transform root)
         {
-            foreach (PowerupsData.TypePowerup type in new[] { PowerupsData.TypePowerup.Battery, PowerupsData.TypePowerup.BlueForceField, PowerupsData.TypePowerup.ShockWave })
+            foreach (PowerupsData.TypePowerup type in System.Enum.GetValues(typeof(PowerupsData.TypePowerup)))
             {
                 Button tile = Button("Booster" + type, startLabel);
                 GameObject price = Obj("Price", tile.transform);

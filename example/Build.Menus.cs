@@ -41,7 +41,7 @@ namespace Example
             {
                 Button("Buy_" + pack, store.transform, store, "buy", pack);
             }
-            foreach (Powerups.PowerupsData.TypePowerup type in new[] { Powerups.PowerupsData.TypePowerup.Battery, Powerups.PowerupsData.TypePowerup.BlueForceField, Powerups.PowerupsData.TypePowerup.ShockWave })
+            foreach (Powerups.PowerupsData.TypePowerup type in System.Enum.GetValues(typeof(Powerups.PowerupsData.TypePowerup)))
             {
                 Button buy = Button("BuyBooster" + type, store.transform);
                 buy.onClick.AddPersistentListener(Add<ItemAdditionalPowerup>(buy.gameObject, "typePowerup", type, "labelCount", Label("BuyBooster" + type + "Count", buy.transform),

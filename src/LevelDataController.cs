@@ -58,6 +58,11 @@ public class LevelDataController
 		return ((long)p.x << 32) ^ (uint)p.z;
 	}
 
+	private static Point PointOf(long key)
+	{
+		return new Point((int)(key >> 32), (int)key);
+	}
+
 	public static void RegisterCell(Point point, string type)
 	{
 		if (point == null)
@@ -180,7 +185,7 @@ public class LevelDataController
 		List<Point> free = new List<Point>();
 		foreach (KeyValuePair<long, List<string>> cell in cells)
 		{
-			Point p = new Point((int)(cell.Key >> 32), (int)cell.Key);
+			Point p = PointOf(cell.Key);
 			if (cell.Value.Exists(t => t != GameElementsList.FREE) || grassNotForEnergy.Contains(cell.Key) || OccupiedByObstacle(p))
 			{
 				continue;
@@ -207,7 +212,7 @@ public class LevelDataController
 		freeForThorn.Clear();
 		foreach (long key in cells.Keys)
 		{
-			Point p = new Point((int)(key >> 32), (int)key);
+			Point p = PointOf(key);
 			if (!exceptionsThorn.Contains(key) && IsFreeOrGrassCell(p))
 			{
 				freeForThorn.Add(p);
