@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Controls;
 using MyGUI.Controllers;
-using MyGUI.Windows;
 using UnityEngine;
 using UnityEngine.UI;
 using Utils.GUI;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The saved graphics quality: shadows on or off, or a simple light in place of shadows. A change
-/// is announced by "changeQuality".
+/// is applied to the shadows and announced by "changeQuality".
 /// </summary>
 public class AppConfigurator
 {
@@ -25,6 +25,15 @@ public class AppConfigurator
 	{
 		PlayerPrefs.SetInt(QUALITY_MODE, (int)mode);
 		PlayerPrefs.Save();
+		ApplyQuality();
 		EventManager.DispatchEvent(CHANGE_QUALITY);
+	}
+
+	/// <summary>
+	/// All shadows when they are enabled, none otherwise; the start applies the saved mode once.
+	/// </summary>
+	public static void ApplyQuality()
+	{
+		QualitySettings.shadows = shadowEnabled ? ShadowQuality.All : ShadowQuality.Disable;
 	}
 }

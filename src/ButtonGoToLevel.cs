@@ -35,6 +35,7 @@ public class ButtonGoToLevel : MonoBehaviour
         else if (!LevelManager.CurrentType.Equals("Normal"))
         {
             PreloaderGame.ShowAndLoadScene(Scenes.Game);
+            return;
         }
 
         //если необходимо перейти на следующий уровень, то переходим

@@ -5,7 +5,7 @@ using Utils.Delegates;
 
 /// <summary>
 /// Moves, rotates or scales its object towards the axes named in a Hash over frames, then calls the
-/// callback. Keys: x, y, z, time or speed (also "velocity"), delay, islocal, ignoretimescale; keys
+/// callback. Keys: x, y, z, time or speed (also "velocity"), islocal, ignoretimescale; keys
 /// ignore case, and a missing time and speed mean one second. A new tween of a kind replaces the
 /// running one of that kind.
 /// </summary>
@@ -59,13 +59,6 @@ public class FensaviaTween : MonoBehaviour
 	{
 		bool local = Flag(args, "islocal");
 		bool realTime = Flag(args, "ignoretimescale");
-		float delay = Number(args, "delay", 0f);
-		while (delay > 0f)
-		{
-			yield return null;
-			delay -= realTime ? Time.unscaledDeltaTime : Time.deltaTime;
-		}
-
 		Vector3 from = Get(kind, local);
 		Vector3 to = from;
 		string[] axes = { "x", "y", "z" };

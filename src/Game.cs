@@ -40,6 +40,7 @@ public class Game : MonoBehaviour
 		EventManager.AddEventListener("gameOver", GameOver);
 		EventManager.AddEventListener("levelClear", UnlockNextLevel);
 		EventManager.AddEventListener("continiosGame", ContinueGame);
+		EventManager.AddEventListener(FuelGUI.MIDDLE_COLOR, CreateEnergy);
 		Inited = true;
 	}
 
@@ -64,10 +65,12 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A cleared level opens the next one of its pack.
+	/// A cleared level opens the next one of its pack; secret levels open only through their doors.
 	/// </summary>
 	private void UnlockNextLevel()
 	{
+		if (LevelManager.IsSuperPack(LevelManager.CurrentType))
+			return;
 		LevelData.SetStatus(LevelManager.CurrentLevel + 1, LevelManager.CurrentType, LevelData.Status.unblock);
 	}
 
@@ -83,11 +86,20 @@ public class Game : MonoBehaviour
 		EventManager.DispatchEvent("startGame");
 	}
 
+	/// <summary>
+	/// The fuel gauge turning yellow brings a jerrycan onto the field, where the level has one.
+	/// </summary>
+	private void CreateEnergy()
+	{
+		EventManager.DispatchEvent(GameControllers.EnergyController.CREATE_ENERGY);
+	}
+
 	void OnDestroy()
 	{
 		EventManager.RemoveEventListener("gameOver", GameOver);
 		EventManager.RemoveEventListener("levelClear", UnlockNextLevel);
 		EventManager.RemoveEventListener("continiosGame", ContinueGame);
+		EventManager.RemoveEventListener(FuelGUI.MIDDLE_COLOR, CreateEnergy);
 		Started = false;
 		PlayState = false;
 		Inited = false;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using MyGUI;
 using MyGUI.Controllers;
-using MyGUI.Windows;
 using Data;
 
 public class ItemSuperLevel : MonoBehaviour {

@@ -76,6 +76,11 @@ public class LevelDataController
 			cells.Add(Key(point), content);
 			UpdateBorders(point, cells.Count == 1);
 		}
+		// A hedge's raised and lowered registrations replace each other.
+		if (type == GameElementsList.HEDGE || type == GameElementsList.HEDGE_HIDE)
+		{
+			content.Remove(type == GameElementsList.HEDGE ? GameElementsList.HEDGE_HIDE : GameElementsList.HEDGE);
+		}
 		content.Add(type);
 	}
 

@@ -22,6 +22,7 @@ public class PauseGame : MonoBehaviour
 	/// </summary>
 	void addListenerPause()
 	{
+		EventManager.RemoveEventListener("startGame", addListenerPause);
 		Controls.ControlManager.AddListener(Controls.ControlManager.CommandType.close, pause);
     }
 
@@ -79,6 +80,7 @@ public class PauseGame : MonoBehaviour
 	{
 		// _Paused is static, so it is cleared here or the next scene would start paused.
 		_Paused = false;
+		EventManager.RemoveEventListener("startGame", addListenerPause);
 		Controls.ControlManager.RemoveListener(Controls.ControlManager.CommandType.close, pause);
 	}
 }

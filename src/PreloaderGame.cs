@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Every scene change: ShowAndLoadScene opens the loading scene, whose PreloaderGUI then calls
 /// LoadSceneNow to load the chosen scene while its progress is shown. Lives through every scene;
-/// on its first start it loads the start screen.
+/// on its first start it applies the saved settings and loads the start screen.
 /// </summary>
 public class PreloaderGame : MonoBehaviour
 {
@@ -25,6 +25,9 @@ public class PreloaderGame : MonoBehaviour
 
 	void Start()
 	{
+		if (StateItemForPlatform.IsPC())
+			ScreenResolutionsController.SetFirstLaunchResolution();
+		AppConfigurator.ApplyQuality();
 		ShowAndLoadScene(Scenes.StartScreen);
 	}
 

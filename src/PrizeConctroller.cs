@@ -2,7 +2,6 @@ using Data;
 using UnityEngine;
 using Utils;
 using Utils.Delegates;
-using MyGUI.Windows;
 
 /// <summary>
 /// Grants a one-time prize by key; a prize already recorded as given is never shown again.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Localistaion
 {
     /// <summary>
-    /// Holds the Russian; Belarusian and Ukrainian use it too phrase table, keyed by the integer ids that the other language tables share.
+    /// Holds the Russian phrase table, which Belarusian and Ukrainian use too, keyed by the integer ids that the other language tables share.
     /// </summary>
     public class Ru
     {

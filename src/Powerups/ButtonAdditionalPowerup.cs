@@ -13,16 +13,12 @@ namespace Powerups {
 
 		void Awake() {
 			EventManager.AddEventListener("ACTIVATE_POWERUP_ON_LEVEL_PowerupsController", UpdateStateButton);
+			GetComponent<Button>().onClick.AddListener(UsePowerup);
 			Hide();
 		}
 
 		void UpdateStateButton() {
 			gameObject.SetActive(PowerupsController.Available(typePowerup));
-			if (gameObject.activeInHierarchy) {
-				// Adds a listener on every event while shown, so repeated events stack several
-				// UsePowerup calls on one click.
-				GetComponent<Button>().onClick.AddListener(UsePowerup);
-			}
 		}
 
 		void Hide() {

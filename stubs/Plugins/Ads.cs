@@ -20,20 +20,3 @@ public class AdManager
 		}
 	}
 }
-
-/// <summary>
-/// The offer of one HP for an ad, made on phones only, where ads are shown; the ad stand-in reports
-/// it watched, so the HP is given at once.
-/// </summary>
-public class AdHpRewardManager
-{
-	public static bool CheckOffer()
-	{
-		if (!StateItemForPlatform.IsMobile() || !AdManager.IsReady() || HealthData.NumHP >= HealthData.MaximumHP)
-		{
-			return false;
-		}
-		AdManager.ShowAd("HpRewarded", () => HealthData.AddHP(1), null, null);
-		return true;
-	}
-}

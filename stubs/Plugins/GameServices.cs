@@ -7,7 +7,6 @@ namespace SA.Foundation.Templates
 {
 	public class SA_Result
 	{
-		public bool IsSucceeded { get { return false; } }
 	}
 }
 

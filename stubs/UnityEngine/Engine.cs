@@ -59,6 +59,7 @@ namespace UnityEngine
             Input.Clear();
             Physics.Clear();
             Screen.Reset();
+            QualitySettings.shadows = ShadowQuality.All;
             Cursor.visible = true;
             Random.InitState(RandomSeed);
             PlayerPrefs.Reload();

@@ -156,6 +156,13 @@ namespace UnityEngine
         }
     }
 
+    public enum ShadowQuality { Disable, HardOnly, All }
+
+    public static class QualitySettings
+    {
+        public static ShadowQuality shadows { get; set; } = ShadowQuality.All;
+    }
+
     public class Display
     {
         private static readonly Display[] all = { new Display() };

@@ -39,6 +39,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ALoweredHedgeLetsAPushedBoxThroughIntoTheMud()
+        {
+            Play(Example.Build.BoxLevel);
+            GameObject go = new GameObject("Hedge");
+            go.transform.position = new Vector3(3, 0, 0);
+            go.AddComponent<Animator>();
+            Hedges.Hedge hedge = go.AddComponent<Hedges.Hedge>();
+            Wait(0.2f);
+
+            hedge.Hide();
+            Key(KeyCode.RightArrow);
+            Wait(3f);
+
+            Assert.Equal(4f, GameObject.Find("Box").transform.position.x, 1);
+            Assert.False(Game.PlayState);
+        }
+
+        [Fact]
         public void SandSlowsDriftwoodCostsFuelAndMudSendsTheMowerBack()
         {
             Play(Example.Build.TerrainLevel);
@@ -232,11 +250,14 @@ namespace Program.Tests
             Play(Example.Build.RivalLevel);
             Assert.False(Active("ButtonBlueForceField"));
 
-            Click("BoosterBlueForceField");
+            for (int i = 0; i < 3; i++) Click("BoosterBlueForceField");
+            int uses = 0;
+            EventManager.AddEventListener(PowerupEvents.ACTIVATE_FORCE_FIELD_BLUE, () => uses++);
             Key(KeyCode.RightArrow);
             Click("ButtonBlueForceField");
             Wait(1f);
 
+            Assert.Equal(1, uses);
             Assert.False(Active("GrassMonster"));
             Assert.InRange(GrassCutter.GetNumFuel(), 0.98f, 1f);
             Assert.False(Active("ButtonBlueForceField"));

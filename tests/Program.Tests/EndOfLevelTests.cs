@@ -48,6 +48,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void NextAfterASecretLevelPlaysItAgainAndOpensNoOtherSecretLevel()
+        {
+            Start();
+            Data.SuperPackData.UnlockLevel(1, LevelManager.TERMINATOR_TYPE);
+            LevelManager.OpenLevel(1, LevelManager.TERMINATOR_TYPE, true);
+            Wait(0.5f);
+
+            CutAll();
+            Assert.False(Data.SuperPackData.IsLevelUnlock(2, LevelManager.TERMINATOR_TYPE));
+            Click("ButtonsSecretNext");
+            Wait(0.5f);
+
+            Scene(Scenes.Game);
+            Assert.Equal(LevelManager.TERMINATOR_TYPE, LevelManager.CurrentType);
+            Assert.Equal(1, LevelManager.CurrentLevel);
+        }
+
+        [Fact]
         public void ReplayGivesNoFirstBonusAndHomeSpendsNoHp()
         {
             Play(1);

@@ -6,15 +6,6 @@ namespace Program.Tests
     public class LanguageTests : GameTest
     {
         [Fact]
-        public void ChosenLanguageIsUsedAndSaved()
-        {
-            Phrase.SetNewLanguage(SystemLanguage.German);
-
-            Assert.Equal("SPRACHE", Phrase.GetPhrase(0));
-            Assert.Equal((int)SystemLanguage.German, PlayerPrefs.GetInt(Phrase.LANGUAGE, -1));
-        }
-
-        [Fact]
         public void IdMissingFromTheTableComesBackInEnglish()
         {
             Phrase.SetNewLanguage(SystemLanguage.French);

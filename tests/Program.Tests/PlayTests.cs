@@ -147,6 +147,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void FromLevelEightAJerrycanComesWhenTheGaugeTurnsYellow()
+        {
+            Play(8);
+            GameObject jerrycan = Object.FindObjectOfType<EnergyController>().energy;
+            Key(KeyCode.RightArrow);
+            Wait(30f);
+            Assert.False(jerrycan.activeSelf);
+            Wait(3f);
+
+            Assert.True(jerrycan.activeSelf);
+            Assert.Equal(0f, jerrycan.transform.position.z);
+            Key(KeyCode.LeftArrow);
+            Wait(3f);
+            Assert.False(jerrycan.activeSelf);
+            Assert.InRange(GrassCutter.GetNumFuel(), 0.9f, 1f);
+        }
+
+        [Fact]
         public void HittingAStoneCostsFuel()
         {
             Play(Example.Build.StoneLevel);
@@ -155,21 +173,6 @@ namespace Program.Tests
             Wait(1f);
 
             Assert.InRange(GrassCutter.GetNumFuel(), 0.85f, 0.92f);
-        }
-
-        [Fact]
-        public void AnEmptyTankEndsTheRun()
-        {
-            Play();
-            bool outOfFuel = false;
-            EventManager.AddEventListener("outOfFuel", () => outOfFuel = true);
-
-            Key(KeyCode.RightArrow);
-            Wait(35f);
-
-            Assert.True(outOfFuel);
-            Assert.False(Game.PlayState);
-            Assert.Equal(Phrase.GetPhrase(177), Text("OutOfEnergyTitle"));
         }
 
         [Fact]

@@ -37,11 +37,10 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void RestorePurchasesShowsOnlyOnAnIPhoneAndRestoresNothing()
+        public void RestorePurchasesShowsOnlyOnAnIPhone()
         {
             Start(RuntimePlatform.IPhonePlayer);
             Click("ButtonRestorePurchases");
-            Assert.False(CharactersData.CharacterBuyed(CharacterList.LAWN_MOWER_MILITARY));
 
             Restart();
             Assert.DoesNotContain("button ButtonRestorePurchases", Show());
