@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using Controls;
 using MyGUI.Controllers;
 using UnityEngine;
@@ -74,10 +75,12 @@ namespace Example
             Add<HintAchievements>(hint, "nameText", Label("HintAchievementName", hint.transform), "descriptionText", Label("HintAchievementDescription", hint.transform),
                 "icon", Obj("HintAchievementIcon", hint.transform).AddComponent<Image>());
 
-            foreach (Component window in new Component[] { message, newRank, newSkill, tryFree, review, repair, store, skills, ranks, achievements, controller, shop, unblock, buyGun, craft, hint.transform })
+            foreach (IWindwow window in new IWindwow[] { message, newRank, newSkill, tryFree, review, repair, store, skills, ranks, achievements, controller, shop, unblock, buyGun, craft })
             {
+                Menu(window);
                 objects.Add(window.gameObject);
             }
+            objects.Add(hint);
             Set(Add<CanvasForever>(forever.gameObject), "instanceObjects", objects.ToArray());
 
             Add<ControlManager>(Obj("ControlManager"));
@@ -122,7 +125,8 @@ namespace Example
 
         private static void CharacterShop(WindowShopCharacter shop)
         {
-            string[] characters = { Data.CharacterList.LAWN_MOVER_WHITE, Data.CharacterList.LAWN_MOVER_BLACK, Data.CharacterList.LAWN_MOWER_MILITARY };
+            object Catalogue(string field) => typeof(Data.CharactersData).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string[] characters = System.Array.FindAll(Characters(), ((System.Collections.IDictionary)Catalogue("DATA_CH")).Contains);
             List<ItemCharacterPreview> tiles = new List<ItemCharacterPreview>();
             foreach (string id in characters)
             {
@@ -135,8 +139,10 @@ namespace Example
             Set(shop, "tiles", tiles.ToArray());
             Set(shop, "characters", characters);
             Set(shop, "labelCharacter", Label("CharacterInfo", shop.transform));
-            Button("BuyPack_attack", shop.transform, shop, "buyPack", "attack.grasscutter");
-            Button("GiftPack_accelerate", shop.transform, shop, "buyPack", "PACK_ACCELERATE_AND_MUD");
+            foreach (string pack in ((Dictionary<string, int>)Catalogue("NAME_OF_CATEGORIES")).Keys)
+            {
+                Button("Pack_" + pack, shop.transform, shop, "buyPack", pack);
+            }
         }
 
         /// <summary>Build index 1: the start screen with the main menu and the settings.</summary>
@@ -235,8 +241,8 @@ namespace Example
                     segments.Add(s);
                 }
                 ProgressbarSegment progress = Add<ProgressbarSegment>(bar, "segments", segments.ToArray());
-                item.gameObject.AddComponent<AudioSource>();
-                volumes.Add(Add<VolumeControllerGUI>(item.gameObject, "typeVolume", type, "progressbar", progress,
+                Widget(item).AddComponent<AudioSource>();
+                volumes.Add(Add<VolumeControllerGUI>(Widget(item), "typeVolume", type, "progressbar", progress,
                     "icoFullVolume", Obj("VolumeFull" + type, item.transform), "icoMiddleVolume", Obj("VolumeMiddle" + type, item.transform), "icoNoVolume", Label("Mute", item.transform, "MUTE").gameObject));
                 items.Add(item);
             }
@@ -254,14 +260,14 @@ namespace Example
             if (pc)
             {
                 ItemGUI resolution = MenuItem("Resolution", t);
-                Add<ScreenResolutionsController>(resolution.gameObject, "labelResolution", Label("Label", resolution.transform));
-                Button("ResolutionNext", resolution.transform, resolution.GetComponent<ScreenResolutionsController>(), "NextResolutions");
-                Button("ResolutionLast", resolution.transform, resolution.GetComponent<ScreenResolutionsController>(), "LastResolutions");
+                ScreenResolutionsController resolutions = Add<ScreenResolutionsController>(Widget(resolution), "labelResolution", Label("Label", resolution.transform));
+                Button("ResolutionNext", Widget(resolution).transform, resolutions, "NextResolutions");
+                Button("ResolutionLast", Widget(resolution).transform, resolutions, "LastResolutions");
                 ItemGUI monitor = MenuItem("Monitor", t);
-                Add<MonitorSelectorGUI>(monitor.gameObject, "images", new Image[0], "textCurrentMonitor", Label("Label", monitor.transform, "1"));
-                Button("MonitorNext", monitor.transform, monitor.GetComponent<MonitorSelectorGUI>(), "nextMonitor");
+                MonitorSelectorGUI monitors = Add<MonitorSelectorGUI>(Widget(monitor), "images", new Image[0], "textCurrentMonitor", Label("Label", monitor.transform, "1"));
+                Button("MonitorNext", Widget(monitor).transform, monitors, "nextMonitor");
                 ItemGUI mode = MenuItem("WindowMode", t);
-                WindowModeController modeController = Add<WindowModeController>(mode.gameObject, "label", Label("Label", mode.transform));
+                WindowModeController modeController = Add<WindowModeController>(Widget(mode), "label", Label("Label", mode.transform));
                 mode.GetComponent<Button>().onClick.AddPersistentListener(modeController, "ChangeState");
                 items.Add(resolution);
                 items.Add(monitor);

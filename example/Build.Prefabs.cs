@@ -10,9 +10,8 @@ namespace Example
         /// <summary>The prefabs that the scripts load from Resources, by path.</summary>
         private static void RegisterPrefabs()
         {
-            foreach (FieldInfo f in typeof(Data.CharacterList).GetFields(BindingFlags.Public | BindingFlags.Static))
+            foreach (string id in Characters())
             {
-                string id = (string)f.GetValue(null);
                 Engine.RegisterPrefab(Game.CHARACTERS_PATH + id, () => Mower(id));
                 Engine.RegisterPrefab("CharactersPreview/" + id, () => Obj(id + "Preview"));
             }
@@ -34,6 +33,12 @@ namespace Example
                 Engine.RegisterPrefab(effect, () => Obj(effect.Substring(effect.LastIndexOf('/') + 1)));
             }
             Engine.RegisterPrefab("GameElements/AdditionalElements/CharacterLight", () => Obj("CharacterLight").AddComponent<Light>().gameObject);
+        }
+
+        /// <summary>The ids of every character, as Data.CharacterList names them.</summary>
+        private static string[] Characters()
+        {
+            return System.Array.ConvertAll(typeof(Data.CharacterList).GetFields(BindingFlags.Public | BindingFlags.Static), f => (string)f.GetValue(null));
         }
 
         private static void RegisterLawn(string type, int level)

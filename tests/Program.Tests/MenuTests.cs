@@ -56,6 +56,20 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void KeysGoToThePopUpWindowOnTop()
+        {
+            Start();
+            Click("ButtonSkills");
+
+            Key(KeyCode.DownArrow);
+            Key(KeyCode.Return);
+
+            Assert.False(Shows("WindowSettingPC"));
+            Assert.False(Shows("WindowSkills"));
+            Assert.True(Shows("MainMenu"));
+        }
+
+        [Fact]
         public void HomeGoesToTheStartScreenAndQuitEndsTheProgram()
         {
             Start();
@@ -148,9 +162,16 @@ namespace Program.Tests
             Assert.Equal(0.3f, VolumeManager.GetVolume(VolumeManager.TypeVolume.SOUND), 3);
             Assert.Equal(1f, VolumeManager.GetVolume(VolumeManager.TypeVolume.MUSIC), 3);
             Assert.Null(Text("VolumeSOUNDSegment40/On"));
-            Click("VolumeMUSICSegment10");
+            for (int i = 0; i < 6; i++) Key(KeyCode.DownArrow);
             Key(KeyCode.LeftArrow);
 
+            Assert.Equal(0.2f, VolumeManager.GetVolume(VolumeManager.TypeVolume.SOUND), 3);
+            Assert.Equal(1f, VolumeManager.GetVolume(VolumeManager.TypeVolume.MUSIC), 3);
+            Assert.Equal(1920, Screen.width);
+            Assert.True(Screen.fullScreen);
+            Click("VolumeMUSICSegment10");
+            Key(KeyCode.DownArrow);
+            Key(KeyCode.LeftArrow);
             Assert.Equal(0f, VolumeManager.GetVolume(VolumeManager.TypeVolume.MUSIC), 3);
             Assert.Equal("MUTE", Text("VolumeMUSIC/Mute"));
             Restart();
@@ -192,16 +213,22 @@ namespace Program.Tests
         {
             Start();
             Click("ButtonSettings");
+            Click("Resolution");
             Assert.Equal("1920x1080", Text("Resolution/Label"));
 
-            Click("ResolutionNext");
+            Key(KeyCode.RightArrow);
             Assert.Equal("1024x768", Text("Resolution/Label"));
             Assert.Equal(1024, Screen.width);
             Assert.Equal(768, PlayerPrefs.GetInt("ResolutionHeight"));
+            Assert.True(Screen.fullScreen);
+            Assert.Equal(1f, VolumeManager.GetVolume(VolumeManager.TypeVolume.SOUND), 3);
+            Click("ResolutionNext");
+            Assert.Equal("1280x720", Text("Resolution/Label"));
             Click("WindowMode");
             Assert.False(Screen.fullScreen);
+            Click("Monitor");
             Click("MonitorNext");
-            Assert.Equal(1024, Screen.width);
+            Assert.Equal(1280, Screen.width);
         }
     }
 }

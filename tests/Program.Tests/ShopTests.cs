@@ -52,12 +52,12 @@ namespace Program.Tests
             Start();
             Click("ButtonCharacters");
             Click("Character_LawnMowerMilitary");
-            Click("BuyPack_attack");
+            Click("Pack_attack.grasscutter");
             Assert.Equal(CharacterList.LAWN_MOVER_WHITE, CharactersData.GetNameCurrentCharacter());
             Assert.False(CharactersData.CharacterBuyed(CharacterList.LAWN_MOWER_MILITARY));
 
             MobileDLC.Paid = true;
-            Click("BuyPack_attack");
+            Click("Pack_attack.grasscutter");
             Click("Character_LawnMowerMilitary");
 
             Assert.Equal("SELECTED", Text("Character_LawnMowerMilitary/Selected_LawnMowerMilitary"));
@@ -72,7 +72,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void FreePackGivesEachUnownedCharacterOnceThenNothing()
+        public void FreePackGivesEachUnownedCharacterOnceThenNothingAndItsTileSelectsItAgain()
         {
             Start();
             Click("ButtonCharacters");
@@ -82,18 +82,22 @@ namespace Program.Tests
                 if (CharactersData.GetPackID(id) == "PACK_ACCELERATE_AND_MUD") free++;
             }
 
+            string first = null;
             for (int i = 0; i < free; i++)
             {
                 string before = CharactersData.GetNameCurrentCharacter();
-                Click("GiftPack_accelerate");
+                Click("Pack_PACK_ACCELERATE_AND_MUD");
+                first = first ?? CharactersData.GetNameCurrentCharacter();
                 Assert.NotEqual(before, CharactersData.GetNameCurrentCharacter());
                 Assert.Equal("PACK_ACCELERATE_AND_MUD", CharactersData.GetPackID(CharactersData.GetNameCurrentCharacter()));
             }
             string last = CharactersData.GetNameCurrentCharacter();
-            Click("GiftPack_accelerate");
+            Click("Pack_PACK_ACCELERATE_AND_MUD");
 
             Assert.Equal(last, CharactersData.GetNameCurrentCharacter());
             Assert.DoesNotContain(CharactersData.GetCharactersNotBuyed(), id => CharactersData.GetPackID(id) == "PACK_ACCELERATE_AND_MUD");
+            Click("Character_" + first);
+            Assert.Equal(first, CharactersData.GetNameCurrentCharacter());
         }
 
         [Fact]
