@@ -23,9 +23,9 @@ namespace Example
             WindowNewRank newRank = Window<WindowNewRank>("WindowNewRank", root, 20);
             Set(newRank, "labelRank", Label("NewRankName", newRank.transform));
             WindowNewSkill newSkill = Window<WindowNewSkill>("WindowNewSkill", root, 9);
-            foreach (string skill in new[] { "energy", "hp", "bonusReward", "powerups" })
+            foreach (var (skill, first, last) in SkillLevels)
             {
-                for (int level = 1; level <= 4; level++)
+                for (int level = first; level <= last; level++)
                 {
                     GameObject item = Label("item_" + skill + "_" + level, newSkill.transform, skill.ToUpperInvariant() + " " + level).gameObject;
                     Add<ItemNewSkill>(item, "typeSkill", System.Enum.Parse(typeof(Data.SkillsData.TypeSkill), skill), "level", (byte)level);
@@ -107,12 +107,14 @@ namespace Example
             Add<QuitApplication>(Obj("Exit"));
         }
 
+        /// <summary>The levels of each skill that play reaches, numbered as its data counts them: the boosters' from 0.</summary>
+        private static readonly (string, int, int)[] SkillLevels = { ("energy", 1, 4), ("hp", 1, 3), ("bonusReward", 1, 4), ("powerups", 0, 2) };
+
         private static void SkillTiers(Transform parent)
         {
-            var tiers = new[] { ("energy", 4), ("hp", 3), ("bonusReward", 4), ("powerups", 3) };
-            foreach (var (skill, count) in tiers)
+            foreach (var (skill, first, last) in SkillLevels)
             {
-                for (int level = 1; level <= count; level++)
+                for (int level = first; level <= last; level++)
                 {
                     GameObject item = Obj("Skill_" + skill + "_" + level, parent);
                     Button2States state = Add<Button2States>(item, "blockState", Label("Skill_" + skill + "_" + level + "_Locked", item.transform, skill + " " + level + ": locked").gameObject,

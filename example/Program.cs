@@ -14,8 +14,14 @@ namespace Example
     {
         public static int Main(string[] args)
         {
+            int scene = -1;
             for (int i = 0; i + 1 < args.Length; i++)
             {
+                if (args[i] == "--scene" && !int.TryParse(args[i + 1], out scene))
+                {
+                    Console.Error.WriteLine("not a build index: " + args[i + 1]);
+                    return 2;
+                }
                 if (args[i] == "--platform")
                 {
                     RuntimePlatform platform;
@@ -28,6 +34,13 @@ namespace Example
                 }
             }
             Start();
+            while (Engine.CurrentScene != Scenes.StartScreen) Engine.RunFrames(1);
+            if (scene >= 0)
+            {
+                // As a scene opened by hand in the editor.
+                UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+                Engine.RunFrames(1);
+            }
             Run(Console.In, Console.Out);
             PlayerPrefs.Save();
             return 0;

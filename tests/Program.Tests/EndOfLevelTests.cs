@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GrassCutters.Controllers;
 using UnityEngine;
 using Xunit;
@@ -114,7 +115,13 @@ namespace Program.Tests
             Assert.Equal("ENERGY 2", Text("item_energy_2"));
             Click("WindowNewSkillClose");
             Assert.True(Shows("WindowNewSkill"), "a second upgrade of the same level has its window too");
-            while (Shows("WindowNewSkill")) Click("WindowNewSkillClose");
+            List<string> shown = new List<string>();
+            while (Shows("WindowNewSkill"))
+            {
+                shown.AddRange(Show().FindAll(l => l.StartsWith("item_")));
+                Click("WindowNewSkillClose");
+            }
+            Assert.Contains("item_powerups_0: POWERUPS 0", shown);
             Assert.True(Shows("WindowReview"));
             Click("ButtonRate");
             Assert.False(Shows("WindowReview"));

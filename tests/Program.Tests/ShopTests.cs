@@ -105,6 +105,7 @@ namespace Program.Tests
         {
             Start();
             FuelData.UpgradeAfterLevelComplete(14);
+            Powerups.PowerupsData.UpgradeAfterLevelComplete(Powerups.PowerupsData.NUM_LEVEL_TO_UPGRADE[0]);
 
             Click("ButtonSkills");
 
@@ -112,6 +113,8 @@ namespace Program.Tests
             Assert.Equal("energy 1: open", Text("Skill_energy_1_Open"));
             Assert.Equal("energy 2: locked", Text("Skill_energy_2_Locked"));
             Assert.Equal("hp 1: locked", Text("Skill_hp_1_Locked"));
+            Assert.Equal("powerups 0: open", Text("Skill_powerups_0_Open"));
+            Assert.Equal("powerups 1: locked", Text("Skill_powerups_1_Locked"));
         }
 
         [Fact]
