@@ -109,24 +109,76 @@ namespace Example
             return rival.AddComponent<Rival>();
         }
 
-        /// <summary>A straight missile, of the mowers whose ability fires three; it bursts on what it meets.</summary>
-        private static GameObject StandartMissilePrefab()
+        /// <summary>A missile of the mowers whose ability fires them, straight or homing; it bursts on what it meets.</summary>
+        private static GameObject Missile<T>(string name) where T : Component
         {
-            GameObject go = Obj("StandartMissile");
+            GameObject go = Obj(name);
             Rigidbody body = go.AddComponent<Rigidbody>();
             body.useGravity = false;
             BoxCollider collider = go.AddComponent<BoxCollider>();
             collider.isTrigger = true;
             collider.size = new Vector3(0.3f, 0.3f, 0.3f);
-            GameObject wave = Obj("MissileShockwave", go.transform);
-            GameObject part = Obj("MissileWavePart", wave.transform);
-            BoxCollider blast = part.AddComponent<BoxCollider>();
-            blast.isTrigger = true;
-            blast.size = new Vector3(0.9f, 0.9f, 0.9f);
-            Add<ExplosionWavePart>(part, "childs", new ExplosionWavePart[0], "boxCollider", blast);
-            Add<StandartMissile>(go, "rBody", body, "particlesTrail", go.AddComponent<ParticleSystem>(), "rocketBody", Obj("Rocket", go.transform),
-                "shockwave", wave.AddComponent<Shockwave>());
+            Add<T>(go, "rBody", body, "particlesTrail", go.AddComponent<ParticleSystem>(), "rocketBody", Obj("Rocket", go.transform),
+                "shockwave", Blast("MissileShockwave", go.transform, 0.9f));
             return go;
+        }
+
+        /// <summary>An explosion, hidden until it goes off: a Shockwave with one wave part whose box is size cells wide.</summary>
+        private static Shockwave Blast(string name, Transform parent, float size)
+        {
+            GameObject wave = Obj(name, parent, false);
+            GameObject part = Obj(name + "Part", wave.transform);
+            BoxCollider box = part.AddComponent<BoxCollider>();
+            box.isTrigger = true;
+            box.size = new Vector3(size, size, size);
+            Add<ExplosionWavePart>(part, "childs", new ExplosionWavePart[0], "boxCollider", box);
+            return wave.AddComponent<Shockwave>();
+        }
+
+        /// <summary>An animal's droppings, which burst when something hits them.</summary>
+        private static ShitAnimal Droppings()
+        {
+            GameObject go = Obj("ShitAnimal");
+            go.AddComponent<BoxCollider>().isTrigger = true;
+            AudioSource sound = go.AddComponent<AudioSource>();
+            sound.clip = Asset<AudioClip>("Audio/Animals/Fart");
+            return Add<ShitAnimal>(go, "shitBody", Obj("Body", go.transform), "audioSource", sound, "shockwave", Blast("ShitBlast", go.transform, 2.9f));
+        }
+
+        /// <summary>The bomb that the next press of the ability sets off.</summary>
+        private static BombWithManualDetonate DetonatorBomb()
+        {
+            GameObject go = Obj("BombWithManualDetonate");
+            return Add<BombWithManualDetonate>(go, "body", Obj("Body", go.transform), "explosion", Blast("BombBlast", go.transform, 2.9f).gameObject);
+        }
+
+        /// <summary>
+        /// The freeze-time ability's slow motion with its countdown on the HUD, and the air attacks:
+        /// hidden strikes that the controller copies across the field.
+        /// </summary>
+        private static void AbilityControllers(Transform hud, TimeController time)
+        {
+            GameObject countdown = Obj("FreezeTime", hud, false);
+            Add<FreezeTimeController>(Obj("FreezeTimeController"), "freezeTimeGUI", new[] { Add<FreezeTimeGUI>(countdown, "labelProgress", Label("FreezeTimeCount", countdown.transform)) },
+                "timeController", time, "audioSlowMoEnable", Asset<AudioClip>("Audio/SlowMo/Enable"), "audioSlowMoDisable", Asset<AudioClip>("Audio/SlowMo/Disable"));
+            Transform air = Obj("AirAttackController").transform;
+            Add<AirAttackController>(air.gameObject, "rocketsAirAttack", Strike<RocketAirAttack>("Rocket", air), "lightningBlueAirAttack", Strike<LightningAirAttack>("LightningBlue", air),
+                "lightningRedAirAttack", Strike<LightningAirAttack>("LightningRed", air), "meteor", Strike<RocketAirAttack>("Meteor", air), "audioSource", air.gameObject.AddComponent<AudioSource>(),
+                "audioLighting", Asset<AudioClip>("Audio/AirAttack/Lighting"), "audioAirSupport", Asset<AudioClip>("Audio/AirAttack/AirSupport"));
+        }
+
+        /// <summary>A strike from the air that bursts when its fall, the animation, ends; a lightning strike has its bolt.</summary>
+        private static T Strike<T>(string name, Transform parent) where T : Component
+        {
+            GameObject go = Obj(name, parent, false);
+            Engine.AddAnimationEvent(go.AddComponent<Animator>(), null, 0.5f, "ActivateExplosion");
+            T strike = Add<T>(go, "shockwave", Blast(name + "Blast", go.transform, 2.9f));
+            if (strike is LightningAirAttack)
+            {
+                Set(strike, "lightning", Obj("Bolt", go.transform, false).AddComponent<DigitalRuby.ThunderAndLightning.LightningBoltPrefabScriptBase>(),
+                    "startPoint", Obj("Start", go.transform).transform, "endPoint", Obj("End", go.transform).transform);
+            }
+            return strike;
         }
 
         /// <summary>The countdown shown where a monster died, until it comes back.</summary>

@@ -26,7 +26,7 @@ namespace Example
             GameObject hud = Obj("HUD", root, false);
             Label timer = Add<Label>(Obj("Timer", hud.transform), "textUI", Label("TimerText", hud.transform));
             Label record = Add<Label>(Obj("Record", root), "textUI", Label("RecordTime", root));
-            Add<TimeController>(Obj("TimeController"), "labelsTimer", new[] { timer }, "labelsRecordTime", new[] { record }, "timeInfoGUI", new GameObject[0]);
+            TimeController time = Add<TimeController>(Obj("TimeController"), "labelsTimer", new[] { timer }, "labelsRecordTime", new[] { record }, "timeInfoGUI", new GameObject[0]);
             GrassController grass = Add<GrassController>(Obj("GrassController"), "arrow", Label("ArrowToLastGrass", root, "v").gameObject,
                 "progressGrassCuttingGUI", Obj("Progress", hud.transform).AddComponent<ProgressGrassCuttingGUI>());
             grass.arrow.SetActive(false);
@@ -45,6 +45,7 @@ namespace Example
             Add<Controls.ControlInfoLabel>(keys, "label", Label("KeyHintUpLabel", keys.transform), "command", Controls.ControlManager.CommandType.up);
             Boosters(start.transform, root);
             AbilityButtons(hud.transform);
+            AbilityControllers(hud.transform, time);
             DynamicInfo(hud.transform);
             Add<StartGameLabel>(start, "buttonsPC", keys, "joystickPC", Obj("PadHint", start.transform),
                 "joysticks", Joysticks(root, move), "pauseScreen", pause);

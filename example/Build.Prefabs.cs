@@ -27,7 +27,8 @@ namespace Example
             Engine.RegisterPrefab("Powerups/ShockwaveGrassCutter", ShockwavePrefab);
             Engine.RegisterPrefab("Powerups/BombWithTimer", BombWithTimerPrefab);
             Engine.RegisterPrefab("GUI/RespawnTimer", RespawnTimerPrefab);
-            Engine.RegisterPrefab("Characters/Drone/Guns/StandartMissile", StandartMissilePrefab);
+            Engine.RegisterPrefab("Characters/Drone/Guns/StandartMissile", () => Missile<StandartMissile>("StandartMissile"));
+            Engine.RegisterPrefab(HomingMissileBattery.MISSILES, () => Missile<HomingMissile>("HomingMissile"));
             foreach (string effect in new[] { "SpecialEffects/SpEffectMud", "SpecialEffects/SpEffectWater", "SpecialEffects/ExplosionMobile" })
             {
                 Engine.RegisterPrefab(effect, () => Obj(effect.Substring(effect.LastIndexOf('/') + 1)));
@@ -179,7 +180,8 @@ namespace Example
                 Add<SpEffectGrassCut>(go, "spEffGrassCut", go.AddComponent<EllipsoidParticleEmitter>());
             }
             Add<GrassCutter>(mower, "bodyForRotate", model.transform);
-            Add<GrassCutterAddiotionalSettings>(mower, "counter", Obj("Counter", mower.transform), "indicatorSuperHeros", new GameObject[0]);
+            Add<GrassCutterAddiotionalSettings>(mower, "counter", Obj("Counter", mower.transform), "indicatorSuperHeros", new GameObject[0],
+                "exampleShit", Droppings(), "exampleBombWithManualDetonate", DetonatorBomb());
             DroneGuns(mower);
             return mower;
         }

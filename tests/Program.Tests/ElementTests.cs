@@ -174,6 +174,87 @@ namespace Program.Tests
             Assert.Equal(0, AchievementsData.GetCurrentNumAction(AchievementsData.KAMIKAZE));
         }
 
+        /// <summary>Plays the monster's level with a mower of that ability, moved up a row off the monster's.</summary>
+        private void PlayAbility(string character)
+        {
+            Start();
+            CharactersData.CharacterBuy(character, true);
+            Play(Example.Build.RivalLevel);
+            Key(KeyCode.UpArrow);
+            Wait(0.5f);
+        }
+
+        [Fact]
+        public void FreezeTimeSlowsTheGameDownForItsCountdown()
+        {
+            PlayAbility(CharacterList.SPORT_LAWN_MOVER_BLUE);
+
+            Key(KeyCode.LeftControl);
+            Wait(1.5f);
+            Assert.Equal(FreezeTimeController.MIN_TIME_SCALE, Time.timeScale, 3);
+            Assert.Equal("10", Text("FreezeTimeCount"));
+            Wait(12f);
+
+            Assert.Equal(1f, Time.timeScale, 3);
+            Assert.Null(Text("FreezeTimeCount"));
+        }
+
+        [Fact]
+        public void HomingMissilesFindTheMonster()
+        {
+            PlayAbility(CharacterList.LAWN_MOWER_SMILE);
+
+            Key(KeyCode.LeftControl);
+            Wait(3f);
+
+            Assert.False(Active("GrassMonster"));
+        }
+
+        [Fact]
+        public void AnAirAttackStrikesAcrossTheFieldAfterTheCall()
+        {
+            PlayAbility(CharacterList.LAWN_MOWER_MILITARY);
+
+            Key(KeyCode.LeftControl);
+            Wait(1f);
+            Assert.True(Active("GrassMonster"));
+            Wait(3f);
+
+            Assert.False(Active("GrassMonster"));
+            Assert.Empty(Object.FindObjectsOfType<RocketAirAttack>());
+        }
+
+        [Fact]
+        public void AnAnimalLeavesDroppingsWhereItStands()
+        {
+            PlayAbility(CharacterList.BULL);
+
+            Key(KeyCode.LeftControl);
+            ShitAnimal droppings = Object.FindObjectOfType<ShitAnimal>();
+
+            Assert.Equal(new Vector3(0, 0, 1), droppings.transform.position);
+            Assert.True(droppings.GetComponent<AudioSource>().isPlaying);
+        }
+
+        [Fact]
+        public void TheDetonatorBombGoesOffAtTheNextPress()
+        {
+            PlayAbility(CharacterList.LAWN_MOWER_HEART_WHITE);
+            Key(KeyCode.RightArrow);
+            Wait(0.7f);
+
+            Key(KeyCode.LeftControl);
+            BombWithManualDetonate bomb = Object.FindObjectOfType<BombWithManualDetonate>();
+            Assert.Equal(new Vector3(3, 0, 1), bomb.transform.position);
+            Key(KeyCode.LeftArrow);
+            Wait(1f);
+            Assert.True(Active("GrassMonster"));
+            Key(KeyCode.LeftControl);
+            Wait(0.5f);
+
+            Assert.False(Active("GrassMonster"));
+        }
+
         [Fact]
         public void TheBombBlowsUpEveryMonsterAndIsReadyAgain()
         {
