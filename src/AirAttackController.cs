@@ -140,7 +140,7 @@ public class AirAttackController : MonoBehaviour {
 		{46,7},
 		{47,9},
 		{48,9},
-		{49,5},
+		{49,9},
 		{50,9},
 		{51,9},
 		{52,9},

@@ -23,6 +23,10 @@ public class AnimalSounds : MonoBehaviour {
         EventManager.AddEventListener("startGame", soundEnable);
     }
 
+    void OnDestroy() {
+        EventManager.RemoveEventListener("startGame", soundEnable);
+    }
+
     void soundEnable() {
         StartCoroutine(playSound());
     }

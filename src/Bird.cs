@@ -46,7 +46,7 @@ public class Bird : MonoBehaviour {
         }
         movementVector = new Vector3(x, 4, z);
 
-        transform.LookAt(movementVector + transform.position);
+        transform.LookAt(movementVector);
         var posRotX = transform.eulerAngles.y - 90;
         transform.rotation = Quaternion.Euler(new Vector3(0, posRotX, 0));
         tween.MoveTo(FensaviaTween.Hash("x", movementVector.x, "y", movementVector.y, "z", movementVector.z, "time", 2f),

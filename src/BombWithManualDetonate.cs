@@ -31,8 +31,8 @@ public class BombWithManualDetonate : MonoBehaviour
         body.SetActive(false);
         explosion.SetActive(true);
         EventManager.DispatchEvent("cameraShake");
-        // Enables the mower's additional settings only while this component is still active.
-        if (isActiveAndEnabled)
+        // Enables the mower's additional settings only when this bomb is set to.
+        if (isAddtitionalSettingsGC)
             EventManager.DispatchEvent(GrassCutterAddiotionalSettings.ACTIVATE_ADDITIONAL_SETTINGS);
         yield return new WaitForSeconds(3);
         if (gameObject != null)

@@ -30,11 +30,12 @@ public class BulletPowerballDroneGun : BullletDroneGun
     private float speedAdditionalBullets = 0;
     private ObjectsPool pool = new ObjectsPool();
 
-    void Awake()
+    protected override void Awake()
     {
         // Stays alive long enough for the child shots to finish their lifetime before it disables
-        // itself.
+        // itself; set before the base builds its waits from it.
         delayToDisableBullet = bulletExample.GetMaxTimeLife() + bulletExample.delayToDisableBullet;
+        base.Awake();
         InitAdditionalBullets();
     }
 

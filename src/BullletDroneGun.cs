@@ -30,7 +30,7 @@ public class BullletDroneGun : MonoBehaviour
     public float delayToDisableBullet = 1;
     WaitForSeconds waitDisableBulelt;
 
-    void Awake()
+    protected virtual void Awake()
     {
         waitForEndOfFrame = new WaitForEndOfFrame();
         // Built from the delay as it stands in Awake; a later change to the field does not alter

@@ -18,7 +18,10 @@ public class ButtonAtomicBomb : MonoBehaviour
         wait01Sec = new WaitForSeconds(0.1f);
 
         setNormState();
+    }
 
+    void OnEnable()
+    {
         EventManager.AddEventListener("atomic_bomb_boom", activateBoom);
     }
 

@@ -134,8 +134,9 @@ public class FreezeTimeController : MonoBehaviour
             wait.Reset();
             yield return wait;
 
-            // Each real second of slow motion adds one second to the level timer.
-            if (timeController != null)
+            // Each real second of slow motion adds one second to the level timer, but not while
+            // paused at time scale zero.
+            if (timeController != null && Time.timeScale > 0)
                 timeController.addSeconds(1);
 
             // Seconds spent paused at time scale zero are not counted down.
@@ -152,6 +153,7 @@ public class FreezeTimeController : MonoBehaviour
         // Starts the gradual ramp back to normal speed in FixedUpdate.
         boostTime = true;
         FreezeMode = false;
+        normalState = null;
 
         audioSource.clip = audioSlowMoDisable;
         VolumeManager.InitLevelVolume(audioSource, VolumeManager.TypeVolume.SOUND);
@@ -194,13 +196,10 @@ public class FreezeTimeController : MonoBehaviour
 
             EventManager.DispatchEvent("update_velocity");
 
-            // The countdown coroutine is started once the minimum is reached; any earlier run is
-            // stopped so only one counts at a time.
-            if (timeScale == MIN_TIME_SCALE)
+            // The countdown coroutine is started once the minimum is reached; a run still counting
+            // goes on, so a second use keeps the part of the second already counted.
+            if (timeScale == MIN_TIME_SCALE && normalState == null)
             {
-                if (normalState != null)
-                    StopCoroutine(normalState);
-
                 normalState = StartCoroutine(calcTimeToNormalState());
             }
         }

@@ -183,6 +183,8 @@ public class GrassCutterAddiotionalSettings : MonoBehaviour {
 		return typeAdditionalSettings;
 	}
 
+	private Coroutine disableInvulnerability;
+
 	public bool Invulnerability {
 		get;
 		private set;
@@ -197,7 +199,10 @@ public class GrassCutterAddiotionalSettings : MonoBehaviour {
 			elem.SetActive(true);
 		}
 
-		StartCoroutine(DisableInvulnerabilityMode());
+		// A new activation restarts the 15 seconds rather than ending with the earlier one.
+		if (disableInvulnerability != null)
+			StopCoroutine(disableInvulnerability);
+		disableInvulnerability = StartCoroutine(DisableInvulnerabilityMode());
 		GetOutFromMud();
 		if (gc.IamInSand()) {
 			gc.SetNormalModeMovingAfterSand();

@@ -53,6 +53,7 @@ public class HealthIndicator : MonoBehaviour
             // Hides again unless alwaysShow is set; clearing the handle marks no display running.
             gameObject.SetActive(alwaysShow);
             showCoroutine = null;
+            states.Clear();
         }
     }
 }

@@ -109,6 +109,8 @@ public class HomingMissile : MonoBehaviour
     }
 
     private void Explosion(){
+        // The lifetime timer and the pending homing start end with the explosion.
+        StopAllCoroutines();
         rBody.velocity = Vector3.zero;
         particlesTrail.Stop();
         homingEnable = false;

@@ -150,7 +150,8 @@ public class Rival : IGameElement
             return;
         }
 
-        // After a RivalGun hit, further RivalGun hits are ignored until disableImmunityGun runs.
+        // After a gun hit, further gun hits are ignored until disableImmunityGun runs, half a
+        // second later or half a second after a respawn.
         if (fromGunRival && immunityFromGunRival)
         {
             return;
@@ -170,6 +171,10 @@ public class Rival : IGameElement
         }
         else
         {
+            if (fromGunRival)
+            {
+                Invoke("disableImmunityGun", 0.5f);
+            }
             ShowHealth();
         }
     }

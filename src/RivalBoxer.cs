@@ -69,9 +69,8 @@ public class RivalBoxer : MonoBehaviour
     {
         animator.enabled = true;
         AnimatorStateInfo states = animator.GetCurrentAnimatorStateInfo(0);
-        // Restarts the current state by its tag hash, so each state needs a tag matching a
-        // playable state.
-        animator.Play(states.tagHash);
+        // Restarts the current state from its start.
+        animator.Play(states.fullPathHash, 0, 0f);
     }
 
     public void ShakeCamera()

@@ -57,9 +57,8 @@ public class RivalGun : MonoBehaviour
                 break;
             case "LaserPointContact":
                 addObstacle(other.transform);
-                // The new obstacle sets the length directly, even when a nearer one is already
-                // listed.
-                UpdateGunLength(other.transform.position);
+                // The length goes to the nearest listed obstacle, which may be the new one.
+                UpdateGunLengthWithMinDist();
                 break;
             case "DestructibleStaticObj":
             case "DestructibleDynamicalObj":
@@ -226,7 +225,7 @@ public class RivalGun : MonoBehaviour
     {
         animator.enabled = true;
         AnimatorStateInfo states = animator.GetCurrentAnimatorStateInfo(0);
-        animator.Play(states.tagHash);
+        animator.Play(states.fullPathHash, 0, 0f);
         particles.emit = true;
         StartCoroutine(disableEmit());
         VolumeManager.InitLevelVolume(audioSource, VolumeManager.TypeVolume.SOUND);

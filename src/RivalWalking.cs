@@ -9,8 +9,8 @@ public class RivalWalking : AnimalWalking
 {
     WaveAlgorithm waveAlgorithm;
 
-    // Use this for initialization
-    void Start()
+    // Use this for initialization; runs from AnimalWalking's Awake, before the first OnEnable.
+    protected override void Init()
     {
         waveAlgorithm = gameObject.AddComponent<WaveAlgorithm>();
     }

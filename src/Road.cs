@@ -93,19 +93,19 @@ public class Road : MonoBehaviour
                     return cars[UnityEngine.Random.Range(0, cars.Length)];
                 return militaryCars[UnityEngine.Random.Range(0, militaryCars.Length)];
             }
-            else if (GrassCutter.IsRacing() && sportCars.Length > 0)
-            {
-                if (UnityEngine.Random.value > 0.5f)
-                    return cars[UnityEngine.Random.Range(0, cars.Length)];
-                else
-                    return sportCars[UnityEngine.Random.Range(0, sportCars.Length)];
-            }
-            else if (GrassCutter.IsSport() && racingCars.Length > 0)
+            else if (GrassCutter.IsRacing() && racingCars.Length > 0)
             {
                 if (UnityEngine.Random.value > 0.5f)
                     return cars[UnityEngine.Random.Range(0, cars.Length)];
                 else
                     return racingCars[UnityEngine.Random.Range(0, racingCars.Length)];
+            }
+            else if (GrassCutter.IsSport() && sportCars.Length > 0)
+            {
+                if (UnityEngine.Random.value > 0.5f)
+                    return cars[UnityEngine.Random.Range(0, cars.Length)];
+                else
+                    return sportCars[UnityEngine.Random.Range(0, sportCars.Length)];
             }
         }
 

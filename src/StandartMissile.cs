@@ -69,6 +69,8 @@ public class StandartMissile : MonoBehaviour
     }
 
     private void Explosion(){
+        // The lifetime timer ends with the explosion.
+        StopAllCoroutines();
         rBody.velocity = Vector3.zero;
         particlesTrail.Stop();
         // The shockwave is moved to the missile's parent so it survives when this object is

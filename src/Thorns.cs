@@ -90,8 +90,14 @@ public class Thorns : MonoBehaviour
         Deactivate();
     }
 
+    /// <summary>
+    /// Runs once per activation, so a shielded hit or an early knock-down followed by the timer
+    /// does not hand the cell back twice.
+    /// </summary>
     public void Deactivate()
     {
+        if (!_activeState)
+            return;
         Point point = this.point;
 
         LevelDataController.SetFreeCell(point, "Thorns");

@@ -49,6 +49,10 @@ public class WaveAlgorithm : MonoBehaviour {
     public Cell search (Point currentCell, Point needCell) {
         this.targetCell = needCell;
         this.searchingComplete = false;
+        // A rival enabled during play searches before this component's Start has run.
+        if (this.cells == null) {
+            this.initCells();
+        }
 
         // The way and parent values from the previous search must be cleared first, or old cells
         // look already visited.

@@ -13,7 +13,7 @@ public class Windmil : MonoBehaviour {
     }
 
     private void initPropeller() {
-        // The z axis value is converted with InverseTransformDirection before it is assigned.
-        rbPropeller.angularVelocity = transform.InverseTransformDirection(new Vector3(0, 0, angVelocity));
+        // The spin about the windmill's own z axis is converted to world space before it is assigned.
+        rbPropeller.angularVelocity = transform.TransformDirection(new Vector3(0, 0, angVelocity));
     }
 }

@@ -67,9 +67,9 @@ namespace Powerups{
 			while (timeLife > 0)
 			{
 				yield return waitSec;
-				labelTime.text = Utils.NumbersToString.Min2Symbols(timeLife);
-				// The first tick shows 30 again, so about 30 s pass before the hide.
+				// Each tick shows the seconds left, 29 down to 0, so 30 s pass before the hide.
 				timeLife--;
+				labelTime.text = Utils.NumbersToString.Min2Symbols(timeLife);
 			}
 			labelTime.gameObject.SetActive(false);
 			labelNew.SetActive(false);
