@@ -42,6 +42,14 @@ public class FuelGUI : MonoBehaviour
 		normalColor();
 	}
 
+	private void OnDestroy()
+	{
+		EventManager.RemoveEventListener(MULCT_COLOR, mulctColor);
+		EventManager.RemoveEventListener(LOW_COLOR, lowColor);
+		EventManager.RemoveEventListener(MIDDLE_COLOR, middleColor);
+		EventManager.RemoveEventListener(NORMAL_COLOR, normalColor);
+	}
+
 	public void init(int _lowPercentFuel)
 	{
 		lowPercentFuel = _lowPercentFuel;

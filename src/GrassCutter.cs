@@ -369,8 +369,9 @@ public class GrassCutter : MonoBehaviour, IGoingObjects
                 break;
         }
 
-        // Checked by name, apart from the tag switch, so it also adds to the tag cases.
-        if (other.name.Contains("Quadrocopter"))
+        // Checked by name, apart from the tag switch, so it also adds to the tag cases; an
+        // invulnerable mower is spared as by the other hazards.
+        if (other.name.Contains("Quadrocopter") && !invulnerabilityAdditionalSettings)
         {
             fuelController.Mulct(0.1f);
             EventManager.DispatchEvent("cameraShake");
@@ -587,6 +588,7 @@ public class GrassCutter : MonoBehaviour, IGoingObjects
 
     void OnDestroy()
     {
+        EventManager.RemoveEventListener("startGame", StartGame);
         EventManager.RemoveEventListener("USE_BOMB_DETONATE", UseBombWithTimer);
     }
 

@@ -31,5 +31,6 @@ public class HintHP : MonoBehaviour {
 	}
 
 	private void OnDestroy() {
+		EventManager.RemoveEventListener("gameOver", HideHint);
 	}
 }

@@ -82,7 +82,14 @@ public class MusicController : MonoBehaviour
     
     public void addListenerStartGame()
     {
+        // Removed first, so a second call does not start the music twice.
+        EventManager.RemoveEventListener("startGame", startMusic);
         EventManager.AddEventListener("startGame", startMusic);
+    }
+
+    void OnDestroy()
+    {
+        EventManager.RemoveEventListener("startGame", startMusic);
     }
 
     public bool emptyNames

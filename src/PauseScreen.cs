@@ -43,9 +43,9 @@ public class PauseScreen : MonoBehaviour {
     void startAnimateShow () {
         Animator animator = GetComponent<Animator>();
         AnimatorStateInfo info = animator.GetCurrentAnimatorStateInfo(0);
-        // Replays the current state by its tag hash so that the show animation restarts each time
+        // Replays the current state from its start so that the show animation restarts each time
         // the screen opens.
-        animator.Play(info.tagHash);
+        animator.Play(info.fullPathHash, 0, 0f);
     }
 
     void hideGameGUI () {

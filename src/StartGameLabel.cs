@@ -38,10 +38,13 @@ public class StartGameLabel : MonoBehaviour {
   /// The close command opens pause only while this label is enabled.
   /// </summary>
   private void OnEnable() {
+    // The skin may have changed while the label was hidden and not listening.
+    changeControllerSkin();
     EventManager.AddEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, changeControllerSkin);
     ControlManager.AddListener(ControlManager.CommandType.close, showPauseScreen);
   }
   private void OnDisable() {
+    EventManager.RemoveEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, changeControllerSkin);
     ControlManager.RemoveListener(ControlManager.CommandType.close, showPauseScreen);
   }
   #endregion
@@ -62,10 +65,10 @@ public class StartGameLabel : MonoBehaviour {
   }
 
   /// <summary>
-  /// Pause is suppressed only when both windows are open at once.
+  /// Pause is suppressed while either window is open.
   /// </summary>
   private void showPauseScreen() {
-    if (WindowMessage.Opened && WindowNewRank.Opened)
+    if (WindowMessage.Opened || WindowNewRank.Opened)
       return;
     pauseScreen.showPause();
   }

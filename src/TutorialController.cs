@@ -92,6 +92,8 @@ public class TutorialController : MonoBehaviour
 
         WindowMessage.ShowMessages(phrases);
         this.SetStateShowed();
+        // Shown once: a later close of a craft window shows nothing.
+        this.msgs = null;
     }
 
     private void SetStateShowed()

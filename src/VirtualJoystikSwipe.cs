@@ -41,6 +41,11 @@ public class VirtualJoystikSwipe : MonoBehaviour
         EventManager.RemoveEventListener("startGame", StopAnimation);
     }
 
+    void OnDestroy()
+    {
+        EventManager.RemoveEventListener("startGame", StopAnimation);
+    }
+
     bool blockMove
     {
         get { return !Game.PlayState || MoveController.Block || Time.timeScale.Equals(0); }

@@ -82,19 +82,19 @@ namespace Controls {
                 }
             }
             //	frize game
-            if (button == ControlManager.CommandType.useFreezeTime && Input.GetKey(KeyCode.JoystickButton2)) {
+            if (button == ControlManager.CommandType.useFreezeTime && Input.GetKey(KeyCode.JoystickButton1)) {
                 return true;
             }
-            if (button == ControlManager.CommandType.useBomb && Input.GetKey(KeyCode.JoystickButton1)) {
+            if (button == ControlManager.CommandType.useBomb && Input.GetKey(KeyCode.JoystickButton2)) {
                 return true;
             }
             if (button == ControlManager.CommandType.useBombWithDetonate && Input.GetKey(KeyCode.JoystickButton3)) {
                 return true;
             }
-            if (button == ControlManager.CommandType.useExplosionWave && Input.GetKey(KeyCode.JoystickButton4)) {
+            if (button == ControlManager.CommandType.useExplosionWave && Input.GetKey(KeyCode.JoystickButton5)) {
                 return true;
             }
-            if (button == ControlManager.CommandType.useForceFieldBlue && Input.GetKey(KeyCode.JoystickButton5)) {
+            if (button == ControlManager.CommandType.useForceFieldBlue && Input.GetKey(KeyCode.JoystickButton4)) {
                 return true;
             }
             return false;

@@ -220,20 +220,24 @@ namespace Controls {
 				}
 			}
 			if (parray.Count > 0) {
-				try {
-					foreach (Callback cmdProxy in parray) {
+				// A copy is walked: a command sent from a callback ends its own dispatch by applying
+				// its buffers, which may change this list. A listener that throws is reported, and
+				// the others still run.
+				foreach (Callback cmdProxy in parray.ToArray()) {
+					try {
 						if (cmdProxy != null) {
 							cmdProxy();
 						}
+					} catch (Exception e) {
+						Debug.LogException(e);
 					}
-				} catch (Exception) {
 				}
 			}
-			// Removals are applied before additions, so a callback removed and re-added in one
-			// dispatch stays registered.
+			// Additions are applied before removals, so a listener added and then removed in one
+			// dispatch ends unregistered, and one removed and re-added stays registered.
 			blockAdded = false;
-			removeFromReservListeners();
 			copyFromReservListeners();
+			removeFromReservListeners();
 		}
 
 		/** при добавлении нового слушателя - добавляем его в буфер */

@@ -170,7 +170,8 @@ namespace Controls
                     // still sends the command but does not switch the shown key set.
                     if (kvp.Key == KeyCode.KeypadEnter || kvp.Key == KeyCode.Escape || kvp.Key == KeyCode.Return ||
                         kvp.Key == KeyCode.RightShift || kvp.Key == KeyCode.LeftShift ||
-                        kvp.Key == KeyCode.LeftAlt || kvp.Key == KeyCode.RightAlt || kvp.Key == KeyCode.Space)
+                        kvp.Key == KeyCode.LeftAlt || kvp.Key == KeyCode.RightAlt || kvp.Key == KeyCode.Space ||
+                        kvp.Key == KeyCode.LeftControl || kvp.Key == KeyCode.RightControl)
                     {
                         continue;
                     }

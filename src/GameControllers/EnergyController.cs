@@ -28,6 +28,12 @@ namespace GameControllers
             EventManager.AddEventListener(HIDE_ENERGY, hideJerrycan);
         }
 
+        void OnDestroy()
+        {
+            EventManager.RemoveEventListener(CREATE_ENERGY, createJerrycan);
+            EventManager.RemoveEventListener(HIDE_ENERGY, hideJerrycan);
+        }
+
         void createJerrycan()
         {
             // Only one energy pickup exists at a time; repeated create events while it is live are

@@ -17,6 +17,10 @@ namespace Powerups {
 			Hide();
 		}
 
+		void OnDestroy() {
+			EventManager.RemoveEventListener("ACTIVATE_POWERUP_ON_LEVEL_PowerupsController", UpdateStateButton);
+		}
+
 		void UpdateStateButton() {
 			gameObject.SetActive(PowerupsController.Available(typePowerup));
 		}

@@ -29,6 +29,10 @@ namespace Powerups{
 	        EventManager.AddEventListener("startGame", ActivatePowerupManager);
 	    }
 
+	    private void OnDestroy() {
+	        EventManager.RemoveEventListener("startGame", ActivatePowerupManager);
+	    }
+
 	    void ActivatePowerupManager()
 	    {
 	        // Unsubscribes so a second startGame does not start a second spawn loop.

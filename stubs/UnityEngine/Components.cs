@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         public int tagHash { get; internal set; }
         public int shortNameHash { get; internal set; }
+        public int fullPathHash { get; internal set; }
         public float length { get; internal set; }
         public float normalizedTime { get; internal set; }
         public bool IsName(string name) { return Animator.StringToHash(name) == shortNameHash; }
@@ -79,7 +80,7 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { tagHash = state, shortNameHash = state, length = 1f };
+            return new AnimatorStateInfo { tagHash = state, shortNameHash = state, fullPathHash = state, length = 1f };
         }
     }
 

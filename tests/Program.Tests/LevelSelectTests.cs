@@ -205,6 +205,7 @@ namespace Program.Tests
             Scene(Scenes.Game);
             Assert.Equal(1, LevelManager.CurrentLevel);
             Assert.Equal(4, HealthData.NumHP);
+            Click("WindowMessageClose");
             Key(KeyCode.Escape);
             Click("ButtonSelectLevelPause");
             Wait(0.5f);

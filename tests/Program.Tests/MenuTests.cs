@@ -187,6 +187,7 @@ namespace Program.Tests
             LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
             Wait(0.5f);
             Assert.True(MusicPlayer.isPlaying);
+            Click("WindowMessageClose");
             Key(KeyCode.Escape);
             Click("ButtonHomePause");
             Wait(0.5f);

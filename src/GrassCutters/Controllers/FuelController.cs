@@ -147,7 +147,12 @@ namespace GrassCutters.Controllers
         void startConsumption()
         {
             expendingFuel = true;
-            StartCoroutine(expendFuel());
+            // A loop still waiting out its tick is stopped, so only one drains the tank.
+            if (oldCoroutine != null)
+            {
+                StopCoroutine(oldCoroutine);
+            }
+            oldCoroutine = StartCoroutine(expendFuel());
         }
 
         public void addFuel(float num)

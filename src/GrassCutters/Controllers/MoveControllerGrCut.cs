@@ -57,8 +57,9 @@ namespace GrassCutters.Controllers
         {
             if (afterContact)
             {
-                // Any nonzero x velocity counts as horizontal movement.
-                bool isRight = rBodyVelocity.x > 0 || rBodyVelocity.x < 0;
+                // Movement counts as horizontal when x is the larger part of the velocity, so a
+                // sideways wind does not turn vertical movement into horizontal.
+                bool isRight = Mathf.Abs(rBodyVelocity.x) > Mathf.Abs(rBodyVelocity.z);
                 vectorMov.x = (isRight) ? transform.position.x : Mathf.Round(transform.position.x);
                 vectorMov.z = (!isRight) ? transform.position.z : Mathf.Round(transform.position.z);
             }
@@ -341,6 +342,7 @@ namespace GrassCutters.Controllers
                 {
                     rBody.velocity = Vector3.zero;
                     resetRBody();
+                    moving = null;
                     break;
                 }
 
