@@ -208,11 +208,11 @@ public class HealthData : MonoBehaviour
         
         long time = TimeStartReestablish + 1800 - timeNow ;
 
-        // A remaining time above one interval is reset to one full interval from now, and that new
-        // start is stored.
+        // A remaining time above one interval (a start ahead of the clock) is reset to one full
+        // interval from now, so now is stored as the new start.
         if (time > HealthData.DELAY_TO_REESTABLSIH)
         {
-            TimeStartReestablish = 1800 + (long)TimeManager.GetCurrentTime().Subtract(DateTime.MinValue).TotalSeconds;
+            TimeStartReestablish = (long)TimeManager.GetCurrentTime().Subtract(DateTime.MinValue).TotalSeconds;
             return 1800;
         }
         else if (time < 0)

@@ -41,7 +41,10 @@ public class ItemCharacterPreview : MonoBehaviour {
     }
 
     public void Init (string idMower) {
-        // Re-initialising drops the previous model, so a tile never holds two.
+        // Re-initialising drops the previous model and any load still running, so a tile never
+        // holds two, nor a model over its placeholder.
+        StopAllCoroutines();
+        preloadAnim.SetActive(false);
         if(mower!=null) {
             Destroy(mower);
         }
@@ -70,8 +73,6 @@ public class ItemCharacterPreview : MonoBehaviour {
         while (!resourceRequest.isDone) {
             yield return 0;
         }
-        // Init can run again during a load, so any model already present is removed before the new
-        // one is placed.
         if(mower!=null) {
             Destroy(mower);
         }

@@ -120,6 +120,7 @@ public class LevelClearGUI : MonoBehaviour
 
 		// Buttons stay blocked until CheckRank or the backup Invoke unblocks them.
 		currentButtons.BlockButtons();
+		unblockButtons = false;
 
 
 		labelLevel.text = string.Format(Phrase.GetPhrase(183),nLevel);
@@ -384,7 +385,7 @@ public class LevelClearGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs at most once per component lifetime, since the flag is never reset.
+	/// Runs at most once per showing; Show resets the flag.
 	/// </summary>
 	void UnblockButtons()
 	{

@@ -41,6 +41,7 @@ public class LevelFiledGUI : MonoBehaviour
 
 	private void OnDestroy()
 	{
+		EventManager.RemoveEventListener(HealthData.UPDATE_COUNT_HP, UpdateHPCount);
 	}
 
 	public void show(bool allowedBuyCont)
@@ -95,6 +96,9 @@ public class LevelFiledGUI : MonoBehaviour
 	{
 		// Shows the HP count before the loss, assuming one HP was taken for this failure.
 		labelOldHP.text = "x" + (HealthData.NumHP + 1);
+		// Listens for HP restored or bought while the screen shows; UpdateHPCount stops listening
+		// once HP is above zero.
+		EventManager.AddEventListener(HealthData.UPDATE_COUNT_HP, UpdateHPCount);
 		UpdateHPCount();
 		minusHP.gameObject.SetActive(true);
 
@@ -105,8 +109,7 @@ public class LevelFiledGUI : MonoBehaviour
 		labelHP.text = "x" + HealthData.NumHP;
 		if(HealthData.NumHP > 0)
 		{
-			// Removes a listener for the HP change event once HP is above zero; no matching add is
-			// visible here.
+			// Stops listening for HP changes once HP is above zero.
 			EventManager.RemoveEventListener(HealthData.UPDATE_COUNT_HP, UpdateHPCount);
 		}
 	}

@@ -97,7 +97,8 @@ public class MonitorSelectorGUI : MonoBehaviour
         }
 
         int monitorIndex = currentMonitor;
-        if (--monitorIndex < 0)
+        // A saved index past the displays now present also goes to the last one.
+        if (--monitorIndex < 0 || monitorIndex >= numMonitors)
         {
             monitorIndex = numMonitors - 1;
         }

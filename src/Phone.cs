@@ -57,8 +57,8 @@ public class Phone : MonoBehaviour {
         //  Анимация на телефоне
         animatorShake.enabled = true;   
 		var currentState = animatorShake.GetCurrentAnimatorStateInfo(0);
-		// Restarts the current state of layer 0 by its tag hash after the animator was enabled.
-		animatorShake.Play(currentState.tagHash);
+		// Restarts the current state of layer 0 from its start after the animator was enabled.
+		animatorShake.Play(currentState.fullPathHash, 0, 0f);
 		showScreenIncommingCall();
 		showGUIPhone();
 
@@ -80,8 +80,8 @@ public class Phone : MonoBehaviour {
 		// Accepting before the 30 second timer cancels the ignored-call check.
 		CancelInvoke("SetAchievementsNoSubscriber");
 		audioSource.Stop();
-		// The delayed level load starts on every press, so pressing accept twice starts two loads.
-		if (autoloadingLevelAfterAnswer) {
+		// The delayed level load starts on the first press only, so the level opens once.
+		if (autoloadingLevelAfterAnswer && !phoneAccepted) {
 			StartCoroutine(LoadLevel());
 		}
 		

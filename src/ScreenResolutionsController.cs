@@ -127,12 +127,12 @@ public class ScreenResolutionsController : MonoBehaviour {
 
     /// <summary>
     /// Screen.resolutions can list the same size more than once, for example once per refresh rate.
-    /// Exact duplicates are dropped.
+    /// A size already listed is dropped, whatever its rate.
     /// </summary>
     private Resolution[] GetAvailableRes () {
         List<Resolution> allResolutions = new List<Resolution> ();
         foreach (var resolution in Screen.resolutions) {
-            if (allResolutions.Contains (resolution) == false)
+            if (allResolutions.Exists (r => r.width == resolution.width && r.height == resolution.height) == false)
                 allResolutions.Add (resolution);
         }
 

@@ -24,7 +24,13 @@ public class ScreenShotShowed : MonoBehaviour
         int width = Screen.width;
         int height = Screen.height;
 
-        // Makes a new texture and sprite each time, sized to the screen at that moment.
+        // Makes a new texture and sprite each time, sized to the screen at that moment; the
+        // previous pair is freed first.
+        if (image.overrideSprite != null)
+        {
+            Destroy(image.overrideSprite.texture);
+            Destroy(image.overrideSprite);
+        }
         Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();

@@ -264,8 +264,9 @@ namespace AchievementsGame {
             if ( idAchievement. Equals( GRASSES_1000 ) && value % 50 != 0 )
                 return;
 
-            // Sends the running total, not a delta, together with the threshold.
-            AchievementsManager. SetStatsAchievement( idAchievement, value, NeededNumAction( idAchievement ) );
+            // The service adds what it is sent, so the steps since the last report go, not the
+            // running total: 50 grasses between reports, one action otherwise.
+            AchievementsManager. SetStatsAchievement( idAchievement, idAchievement. Equals( GRASSES_1000 ) ? 50 : 1, NeededNumAction( idAchievement ) );
         }
 
 

@@ -224,7 +224,7 @@ namespace Localistaion
         {195,"你好，朋友"},//Hello Buddy
 
         {200, "要解锁大师包，你需要先完成剧情模式中的16个关卡！"}, // To unlock the 'Master pack' you must finish the 16 stages of the story mode! (This is the indication a player has not unlocked a feature yet providing an information how to unlock it)
-        {201, "有求当过关卡，你需要找到地块中的暗门！"}, // To complete this level you must find the secret door in the field. (This is the indication a player should be looking for a secret of the level)
+        {201, "要通过关卡，你需要找到地块中的暗门！"}, // To complete this level you must find the secret door in the field. (This is the indication a player should be looking for a secret of the level)
         {202, "我们新种的草已经生根了！我们只要再找一袋好肥料就好！"}, // Our newly planted grass has taken root! All we need nowis a good batch of fertilizer! (This is a phrase of a penguin guiding the player during a tutorial)
         {203, "我们在找合适肥料的期间，需要清理下这个院子。别忘了你的电池可能会耗尽！"}, // While we look for the right fertilizer, we need to clean up this yard. Don't forget that your battery can run out! (This is a phrase of a penguin guiding the player during a tutorial)
         {204, "还有一个我们施过肥的院子！各种各样的岩石和障碍物会减少电池的电量。尝试避开它们！"}, // There's another yard we've fertilised! Rocks and various obstacles drain the battery. Try to avoid them! (This is a phrase of a penguin guiding the player during a tutorial)

@@ -164,6 +164,11 @@ namespace MyGUI.Controllers{
 				resetIndexInLine();
 			}
 
+			// The stored column is restored only when moving from a non-remembering row into a
+			// remembering one, before the checks, so a hidden or missing stored item is passed by.
+			if(!curStateRemember && itemsGUI[currElemtRow].isRememberLine) {
+				currElemtLine = itemsGUI[currElemtRow].indexRemeberElement;
+			}
 			searchNeighBoorsInRow();
 			// Skipped or fully inactive rows are passed over recursively; giving up after
 			// itemsGUI.Count attempts keeps an all-inactive menu from recursing forever.
@@ -173,11 +178,6 @@ namespace MyGUI.Controllers{
 				}
 				nextElement(++numAttempt);
 				return;
-			}
-			// The stored column is restored only when moving from a non-remembering row into a
-			// remembering one.
-			if(!curStateRemember && itemsGUI[currElemtRow].isRememberLine) {
-				currElemtLine = itemsGUI[currElemtRow].indexRemeberElement;
 			}
 			selectCurrentItem();
 		}
@@ -212,6 +212,9 @@ namespace MyGUI.Controllers{
 				resetIndexInLine();
 			}
 
+			if(!curStateRemember && itemsGUI[currElemtRow].isRememberLine) {
+				currElemtLine = itemsGUI[currElemtRow].indexRemeberElement;
+			}
 			searchNeighBoorsInRow();
 			if(itemsGUI[currElemtRow].skipLine || !activeElement(currElemtRow, currElemtLine)) {
 				if(numAttempt == itemsGUI.Count) {
@@ -221,9 +224,6 @@ namespace MyGUI.Controllers{
 				return;
 			}
 
-			if(!curStateRemember && itemsGUI[currElemtRow].isRememberLine) {
-				currElemtLine = itemsGUI[currElemtRow].indexRemeberElement;
-			}
 			selectCurrentItem();
 		}
 
