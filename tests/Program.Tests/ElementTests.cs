@@ -185,7 +185,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void FreezeTimeSlowsTheGameDownForItsCountdown()
+        public void FreezeTimeSlowsTheGameDownForItsCountdownWhichAPauseHolds()
         {
             PlayAbility(CharacterList.SPORT_LAWN_MOVER_BLUE);
 
@@ -193,9 +193,33 @@ namespace Program.Tests
             Wait(1.5f);
             Assert.Equal(FreezeTimeController.MIN_TIME_SCALE, Time.timeScale, 3);
             Assert.Equal("10", Text("FreezeTimeCount"));
+            Key(KeyCode.Escape);
+            int seconds = TimeController.Seconds;
+            Wait(5f);
+            Assert.Equal(seconds, TimeController.Seconds);
+            Click("ButtonContinue");
+            Wait(3f);
+            Assert.Equal("10", Text("FreezeTimeCount"));
             Wait(12f);
 
             Assert.Equal(1f, Time.timeScale, 3);
+            Assert.Null(Text("FreezeTimeCount"));
+        }
+
+        [Fact]
+        public void TheFreezeCommandAgainAddsTenSecondsToTheCountdown()
+        {
+            Play(Example.Build.RivalLevel);
+            Key(KeyCode.UpArrow);
+            Wait(0.5f);
+            Key(KeyCode.Period);
+            Wait(2.4f);
+            Assert.Equal("9", Text("FreezeTimeCount"));
+
+            Key(KeyCode.Period);
+            Assert.Equal("19", Text("FreezeTimeCount"));
+            Wait(19.7f);
+
             Assert.Null(Text("FreezeTimeCount"));
         }
 
@@ -296,6 +320,21 @@ namespace Program.Tests
             Key(KeyCode.Z);
             Wait(0.2f);
             Assert.NotEmpty(Object.FindObjectsOfType<BullletDroneGun>());
+        }
+
+        [Fact]
+        public void APowerballShotBurstsOnTheMonsterAndStaysUntilItsShotsAreSpent()
+        {
+            Play(Example.Build.RivalLevel);
+            Key(KeyCode.RightArrow);
+            EventManager.DispatchEvent(PowerupEvents.GUN_POWERBALL);
+            Key(KeyCode.Z);
+            Wait(1f);
+
+            Assert.False(Active("GrassMonster"));
+            Assert.NotEmpty(Object.FindObjectsOfType<BulletPowerballDroneGun>());
+            Wait(6f);
+            Assert.Empty(Object.FindObjectsOfType<BulletPowerballDroneGun>());
         }
 
         [Fact]

@@ -118,6 +118,16 @@ namespace Program.Tests
             Wait(1.1f);
             Assert.Equal("x5", Text("HPCount"));
             Assert.Equal("0", PlayerPrefs.GetString("HP_TIME_START_REESTABLISH"));
+
+            HealthData.UseHP();
+            long now = long.Parse(PlayerPrefs.GetString("HP_TIME_START_REESTABLISH"));
+            PlayerPrefs.SetString("HP_TIME_START_REESTABLISH", (now + 3600).ToString());
+            Wait(1.1f);
+            Assert.Matches("^(30:00|29:5)", Text("HPRepairTime"));
+            long restarted = long.Parse(PlayerPrefs.GetString("HP_TIME_START_REESTABLISH"));
+            PlayerPrefs.SetString("HP_TIME_START_REESTABLISH", (restarted - 1800 - 60).ToString());
+            Wait(1.1f);
+            Assert.Equal("x5", Text("HPCount"));
         }
 
         [Fact]

@@ -1,3 +1,6 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using GameControllers;
 using UnityEngine;
 using Xunit;
@@ -233,6 +236,42 @@ namespace Program.Tests
             Scene(Scenes.SelectLevel);
         }
 
+        /// <summary>The events still held by a listener whose object is gone, as "event: Type.Method".</summary>
+        private static List<string> ListenersOfDestroyedObjects()
+        {
+            List<string> dead = new List<string>();
+            IDictionary listeners = (IDictionary)typeof(EventManager).GetField("Listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (DictionaryEntry e in listeners)
+            {
+                foreach (System.Delegate listener in (IEnumerable)e.Value)
+                {
+                    Object target = listener.Target as Object;
+                    if (!ReferenceEquals(target, null) && target == null) dead.Add(e.Key + ": " + listener.Method.DeclaringType.Name + "." + listener.Method.Name);
+                }
+            }
+            return dead;
+        }
+
+        [Fact]
+        public void ReplayingOrLeavingALevelLeavesNoListenerOnItsDestroyedObjects()
+        {
+            Play(8);
+            int moves = 0;
+            Key(KeyCode.RightArrow);
+            Click("ButtonPause");
+            Click("ButtonRepeat");
+            Wait(0.5f);
+            EventManager.AddEventListener("start_move", () => moves++);
+            Key(KeyCode.UpArrow);
+
+            Assert.Equal(1, moves);
+            Assert.Empty(ListenersOfDestroyedObjects());
+            Key(KeyCode.Escape);
+            Click("ButtonSelectLevelPause");
+            Wait(0.5f);
+            Assert.Empty(ListenersOfDestroyedObjects());
+        }
+
         [Fact]
         public void TutorialMessagesShowOnceOnTheLevelsTheyName()
         {
@@ -240,7 +279,12 @@ namespace Program.Tests
             LevelManager.OpenLevel(1, LevelManager.NORMAL_TYPE, true);
             Wait(0.5f);
             Assert.Equal(Phrase.GetPhrase(202) + "\n" + Phrase.GetPhrase(203), Text("MessageText"));
-            Click("WindowMessageClose");
+            Key(KeyCode.Escape);
+            Assert.Null(Text("PauseTitle"));
+            Assert.False(Shows("WindowMessage"));
+            Key(KeyCode.Escape);
+            Assert.Equal(Phrase.GetPhrase(186), Text("PauseTitle"));
+            Click("ButtonContinue");
 
             LevelManager.ReplayLevel();
             Wait(0.5f);
