@@ -209,9 +209,7 @@ namespace Program.Tests
         [Fact]
         public void TheFreezeCommandAgainAddsTenSecondsToTheCountdown()
         {
-            Play(Example.Build.RivalLevel);
-            Key(KeyCode.UpArrow);
-            Wait(0.5f);
+            PlayAbility(CharacterList.LAWN_MOVER_WHITE);
             Key(KeyCode.Period);
             Wait(2.4f);
             Assert.Equal("9", Text("FreezeTimeCount"));
