@@ -206,24 +206,24 @@ namespace Controls {
 			}
 
             //	если слушатели есть - выполняем их все и паралелльно удаляем пустые коллбэки, потеря ссылки на объект
-            var parray = listeners[cmdType];
-			if (parray == null || parray.Count == 0) {
+            var cmdListeners = listeners[cmdType];
+			if (cmdListeners == null || cmdListeners.Count == 0) {
 				return;
 			}
 			// Set before the cleanup so nothing added by a callback lands in the list while it is
 			// walked.
 			blockAdded = true;
-			for (var i = 0; i < parray.Count; i++) {
-				if (parray[i] == null) {
+			for (var i = 0; i < cmdListeners.Count; i++) {
+				if (cmdListeners[i] == null) {
 					//	если очищенный - удаляем
-					parray.RemoveAt(i--);
+					cmdListeners.RemoveAt(i--);
 				}
 			}
-			if (parray.Count > 0) {
+			if (cmdListeners.Count > 0) {
 				// A copy is walked: a command sent from a callback ends its own dispatch by applying
 				// its buffers, which may change this list. A listener that throws is reported, and
 				// the others still run.
-				foreach (Callback cmdProxy in parray.ToArray()) {
+				foreach (Callback cmdProxy in cmdListeners.ToArray()) {
 					try {
 						if (cmdProxy != null) {
 							cmdProxy();

@@ -101,14 +101,13 @@ namespace Controls
             initCmd(ControlManager.CommandType.useExplosionWave, KeyCode.Space, true);
         }
 
-        private void initCmd(ControlManager.CommandType cmdType, KeyCode defaultKey, bool mainCommand)
+        private void initCmd(ControlManager.CommandType cmdType, KeyCode key, bool mainCommand)
         {
-            KeyCode key = defaultKey;
             // The key is the dictionary key, so one KeyCode can drive only one command. One
             // command can still have several keys.
             keyBoardCommands.Add(key, cmdType);
 
-            var tkey = DataKeys.GetKeyName(key);
+            var keyName = DataKeys.GetKeyName(key);
 
             // The first key seen for a command creates its entry. Later keys fill the main or
             // alternative slot, and a repeated slot overwrites the earlier one.
@@ -119,12 +118,12 @@ namespace Controls
 
             if (mainCommand)
             {
-                commandsToKeyName[cmdType].MainCommand = tkey;
+                commandsToKeyName[cmdType].MainCommand = keyName;
                 commandsToKeyName[cmdType].MainKeyCode = key;
             }
             else
             {
-                commandsToKeyName[cmdType].AlternativeCommand = tkey;
+                commandsToKeyName[cmdType].AlternativeCommand = keyName;
                 commandsToKeyName[cmdType].AlternativeKeyCode = key;
             }
         }
@@ -141,18 +140,18 @@ namespace Controls
         // Функция возвращает активна ли кнопка button
         public bool isButtonActive(ControlManager.CommandType button)
         {
-            // Once one bound key is found held, b stays true. The remaining keys bound to the same
-            // command are then skipped.
-            bool b = false;
+            // Once one bound key is found held, active stays true. The remaining keys bound to the
+            // same command are then skipped.
+            bool active = false;
             foreach (KeyValuePair<KeyCode, ControlManager.CommandType> kvp in keyBoardCommands)
             {
-                if (button.Equals(kvp.Value) && !b)
+                if (button.Equals(kvp.Value) && !active)
                 {
-                    b = Input.GetKey(kvp.Key);
+                    active = Input.GetKey(kvp.Key);
                 }
             }
 
-            return b;
+            return active;
         }
 
         // Обновление
