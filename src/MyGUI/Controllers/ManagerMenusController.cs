@@ -8,13 +8,13 @@ namespace MyGUI.Controllers {
 		
 		private static List<MenuGUI> MenusController = new List<MenuGUI>();
 		
-		public static void Reqister(MenuGUI menuGUIController) {
+		public static void Register(MenuGUI menuGUIController) {
 			// No duplicate check, so a menu registered twice stays in the list until it is removed
 			// twice.
 			MenusController.Add(menuGUIController);
 		}
 		
-		public static void UnReqister(MenuGUI menuGUIController) {
+		public static void Unregister(MenuGUI menuGUIController) {
 			if(MenusController.Contains(menuGUIController)) {
 				MenusController.Remove(menuGUIController);
 			}

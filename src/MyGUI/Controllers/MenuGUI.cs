@@ -36,7 +36,7 @@ namespace MyGUI.Controllers{
 		private int numFramePress;
 
 		/// <summary>
-		/// Declared but not used in the code shown.
+		/// Declared but not used.
 		/// </summary>
 		private readonly int NUM_FRAME_TO_PRESS_BUTTON = 35;
 		
@@ -63,7 +63,7 @@ namespace MyGUI.Controllers{
 			}
 		}
 
-		#region IMainGUIController implementation
+		#region IMenuGUIController implementation
 
 		public void addItem (IItemInterface itemGUI, 
 		                     int numRow = 0, 
@@ -131,7 +131,7 @@ namespace MyGUI.Controllers{
 
 		
 		/// <summary>
-		/// Declared but not used in the code shown.
+		/// Declared but not used.
 		/// </summary>
 		private int numFrameToNext = 45;
 
@@ -420,12 +420,12 @@ namespace MyGUI.Controllers{
 
 		public void registerMenu()
 		{
-			ManagerMenusController.Reqister(this);
+			ManagerMenusController.Register(this);
 		}
 
 		public void unregisterMenu()
 		{
-			ManagerMenusController.UnReqister(this);
+			ManagerMenusController.Unregister(this);
 		}
 
 		public void resetIndexInLine() {

@@ -95,7 +95,7 @@ namespace MyGUI.Controllers{
 			defaultPosX = -width/2;
 			
 			float newX = content.localPosition.x;
-			float deltha = 0;
+			float delta = 0;
 			
 			// Content offset from its leftmost position. Example: width 800, content x -600 gives
 			// 200.
@@ -104,8 +104,8 @@ namespace MyGUI.Controllers{
 			// 100-wide item this is 900; an item at 950 moves the content left by 50.
 			float contentDefPosXwithWidth = contentDefPosX + width - go.GetComponent<RectTransform>().rect.width;
 			if(go.transform.localPosition.x > contentDefPosXwithWidth) {
-				deltha = go.transform.localPosition.x - contentDefPosXwithWidth;
-				newX -= deltha;
+				delta = go.transform.localPosition.x - contentDefPosXwithWidth;
+				newX -= delta;
 				
 				// Stops any running tween first so that quick presses don't stack moves;
 				// ignoretimescale keeps the scroll working while the game is paused.
@@ -116,8 +116,8 @@ namespace MyGUI.Controllers{
 				                	      "islocal", true,
 				               		      "ignoretimescale", true));
 			} else if(go.transform.localPosition.x < contentDefPosX) {
-				deltha = go.transform.localPosition.x - contentDefPosX;
-				newX -= deltha;
+				delta = go.transform.localPosition.x - contentDefPosX;
+				newX -= delta;
 				
 				iTween.Stop(content.gameObject);
 				iTween.MoveTo(content.gameObject,
