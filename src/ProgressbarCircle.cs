@@ -15,7 +15,7 @@ public class ProgressbarCircle : MonoBehaviour
     /// </summary>
     public void progress(int num, int total)
     {
-        float value = (float)num / (float)total;
+        float value = (float)num / total;
         progress(value);
     }
 

@@ -28,7 +28,7 @@ public class ProgressbarSegment : MonoBehaviour
     {
         get
         {
-            return (float)currentProgress / (float)maxProgress;
+            return (float)currentProgress / maxProgress;
         }
     }
 
@@ -38,7 +38,7 @@ public class ProgressbarSegment : MonoBehaviour
     public void init(CallbackFloatPrm progressCallback, float progress)
     {
         this.progressCallback = progressCallback;
-        currentProgress = Mathf.RoundToInt(progress * maxProgress); ;
+        currentProgress = Mathf.RoundToInt(progress * maxProgress);
 
         foreach(SegmentProgressbar segment in segments)
         {

@@ -30,7 +30,7 @@ public class ProgressbarStrip : MonoBehaviour
 
     void Awake()
     {
-        waitStep = new WaitForSecondsRealtime(0.02f);
+        waitStep = new WaitForSecondsRealtime(stepTime);
         // The inspector value is kept as the reset target for ResetValues.
         lastProgressDefault = lastProgress;
         resetSize();
@@ -51,7 +51,7 @@ public class ProgressbarStrip : MonoBehaviour
 
     public void progress(int num, int total)
     {
-        progress((float)num / (float)total);
+        progress((float)num / total);
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ public class ProgressbarStrip : MonoBehaviour
 
     public void progress(int num, int total, bool withAnimation, float timeAnim = 0f)
     {
-        progress((float)num / (float)total, withAnimation, timeAnim); 
+        progress((float)num / total, withAnimation, timeAnim); 
     }
 
     public void progress(float _progress, bool withAnimation, float timeAnim)
