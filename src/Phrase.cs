@@ -38,7 +38,7 @@ public class Phrase
 			// per session unless SetNewLanguage replaces it.
 			if(Phrases == null)
 			{
-				InitPrases();
+				InitPhrases();
 			}
 
 			// A missing or null entry falls back to English; if English lacks the id too, the
@@ -55,7 +55,7 @@ public class Phrase
 	
 	}
 
-	private static void InitPrases()
+	private static void InitPhrases()
 	{
 		// A saved choice wins over the device language; it is stored as the enum's int value.
 		int languageIndex = PlayerPrefs.GetInt(LANGUAGE, (int)Application.systemLanguage);

@@ -141,14 +141,14 @@ public class WaveAlgorithm : MonoBehaviour {
     /// Sets the distance and parent of newly reached cells and removes cells already visited. j--
     /// makes up for the index shift after each removal.
     /// </summary>
-    private void calculateWay (Cell parrentCell, ref ArrayList neighboringCells, int beginIndex) {
+    private void calculateWay (Cell parentCell, ref ArrayList neighboringCells, int beginIndex) {
         for (int j = beginIndex; j != neighboringCells.Count; j++) {
-            Cell chengCell = (Cell) neighboringCells[j];
-            if (chengCell.way == -1)  {
-                chengCell.way = parrentCell.way + 1;
-                chengCell.parent = parrentCell;
+            Cell cell = (Cell) neighboringCells[j];
+            if (cell.way == -1)  {
+                cell.way = parentCell.way + 1;
+                cell.parent = parentCell;
             } else {
-                neighboringCells.Remove(chengCell);
+                neighboringCells.Remove(cell);
                 j--;
             }
         }
