@@ -597,7 +597,7 @@ public class GrassCutter : MonoBehaviour, IGoingObjects
         return transform;
     }
 
-    public bool IsFreeFunner()
+    public bool IsFreeRunner()
     {
         return true;
     }

@@ -79,7 +79,7 @@ public class IGameElement : MonoBehaviour, IGoingObjects
         return transform;
     }
 
-    public virtual bool IsFreeFunner()
+    public virtual bool IsFreeRunner()
     {
         return freeRunner;
     }

@@ -10,11 +10,7 @@ public class IPhoneBrowCorrector : MonoBehaviour {
 
   private Rect GetSafeArea() {
     // The rectangle always starts at the origin, so the computed offset is zero.
-    var x = (float)(0);
-    var y = (float)(0);
-    var w = (float)Screen.width;
-    var h = (float)Screen.height;
-    return new Rect(x, y, w, h);
+    return new Rect(0f, 0f, Screen.width, Screen.height);
   }
 
   private void Start() {
