@@ -12,7 +12,7 @@ public class Car : MonoBehaviour {
     private float velocity;
     private Vector3 from;
     private Vector3 where;
-    private readonly int shanceHornPercent = 10;
+    private readonly int chanceHornPercent = 10;
 
     private void Awake() {
         tween = gameObject.AddComponent<FensaviaTween>();
@@ -36,7 +36,7 @@ public class Car : MonoBehaviour {
         tween.MoveTo(FensaviaTween.Hash("speed", velocity, "x", where.x, "z", where.z), destroyCar);
         // This check passes for 11 of the 100 values 0 to 99, so the chance is about 11%. The horn
         // sounds halfway along.
-        if (shanceHornPercent >= Random.Range(0, 100)) {
+        if (chanceHornPercent >= Random.Range(0, 100)) {
             var allDistance = Vector3.Distance(from, where);
             var time = allDistance / velocity;
             var delay = time / 2;
@@ -47,14 +47,11 @@ public class Car : MonoBehaviour {
     private void OnTriggerEnter(Collider other) {
         switch (other.tag) {
             case "Car":
-                var onScreenVelocity = velocity;
-                var otherMasterCar = other.GetComponent<Car>();
-                var offScreenVelocity = otherMasterCar.velocity;
+                var otherCar = other.GetComponent<Car>();
                 // Only the faster car adapts, taking the velocity of the slower one. Equal speeds
                 // change nothing.
-                if (offScreenVelocity < onScreenVelocity) {
-                    onScreenVelocity = offScreenVelocity;
-                    changeVelocity(onScreenVelocity);
+                if (otherCar.velocity < velocity) {
+                    changeVelocity(otherCar.velocity);
                 }
                 break;
         }
