@@ -8,7 +8,7 @@ public class Bird : MonoBehaviour {
     private FensaviaTween tween;
     private bool blockStandartAnim;
 
-    private readonly float[] angels = {0, 90, 180, 270};
+    private readonly float[] angles = {0, 90, 180, 270};
 
     private void Awake() {
         tween = gameObject.AddComponent<FensaviaTween>();
@@ -23,9 +23,9 @@ public class Bird : MonoBehaviour {
             yield return new WaitForSeconds(Random.Range(0.5f, 1.5f));
             if (blockStandartAnim) break;
             #if UNITY_EDITOR
-            debug.Log("bird animate");
+            Debug.Log("bird animate");
             #endif
-            var angle = angels[Random.Range(0, angels.Length)];
+            var angle = angles[Random.Range(0, angles.Length)];
             transform.eulerAngles = new Vector3(0, angle, 0);
         }
     }
@@ -53,10 +53,10 @@ public class Bird : MonoBehaviour {
             destroy);
     }
 
-    private Vector3 moveCoordInits(float scale1, float coord2_1, float coord2_2) {
-        var coord2_3 = Random.value > 0.5f ? coord2_1 : coord2_2;
-        var coord2_4 = Random.Range(0, scale1);
-        return new Vector3(coord2_4, 4, coord2_3);
+    private Vector3 moveCoordInits(float maxX, float z1, float z2) {
+        var z = Random.value > 0.5f ? z1 : z2;
+        var x = Random.Range(0, maxX);
+        return new Vector3(x, 4, z);
     }
 
     private void destroy() {

@@ -36,10 +36,10 @@ public class BulletDroneForceWave : BullletDroneGun
         }
         else if (other.tag.Equals("NotDestructibleDynamicalObj"))
         {
-            var bdSetter = other.GetComponent<BushDefector>();
-            if (bdSetter != null)
+            var bushDefector = other.GetComponent<BushDefector>();
+            if (bushDefector != null)
             {
-                bdSetter.ToHaveAGoodLaugh();
+                bushDefector.ToHaveAGoodLaugh();
             }
         }
         else

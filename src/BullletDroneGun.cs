@@ -153,10 +153,10 @@ public class BullletDroneGun : MonoBehaviour
                 other.GetComponent<DestructibleStaticObj>().Damage(damage);
                 break;
             case "NotDestructibleDynamicalObj":
-                var bdSetter = other.GetComponent<BushDefector>();
-                if (bdSetter != null)
+                var bushDefector = other.GetComponent<BushDefector>();
+                if (bushDefector != null)
                 {
-                    bdSetter.ToHaveAGoodLaugh();
+                    bushDefector.ToHaveAGoodLaugh();
                 }
                 break;
         }

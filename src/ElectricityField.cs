@@ -12,8 +12,8 @@ public class ElectricityField : MonoBehaviour
     private LightningAirAttack[] lightnings;
 
     void Awake(){
-        foreach(LightningAirAttack lt in lightnings)
-            lt.gameObject.SetActive(false);
+        foreach(LightningAirAttack lightning in lightnings)
+            lightning.gameObject.SetActive(false);
         this.gameObject.SetActive(false);
     }
 

@@ -4,12 +4,12 @@ using UnityEngine;
 /// One firework: plays its sound when enabled and hides itself before its particles run out.
 /// </summary>
 public class Firework : MonoBehaviour {
-	private ParticleEmitter emmtier;
+	private ParticleEmitter emitter;
     private AudioSource audioSource;
 	private bool firstLaunch = true; //  первый запуск блокируется
 
 	private void Awake () {
-		emmtier = gameObject.GetComponent<ParticleEmitter>();
+		emitter = gameObject.GetComponent<ParticleEmitter>();
         audioSource = gameObject.GetComponent<AudioSource>();
     }
 
@@ -24,7 +24,7 @@ public class Firework : MonoBehaviour {
             audioSource.Play();
             // Hides one second before maxEnergy, e.g. maxEnergy 3 gives 2 seconds; a maxEnergy
             // below 1 hides it at once.
-            Invoke("disable", emmtier.maxEnergy - 1f);
+            Invoke("disable", emitter.maxEnergy - 1f);
 		}
 	}
 

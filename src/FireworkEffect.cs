@@ -15,9 +15,9 @@ public class FireworkEffect : MonoBehaviour
     void Awake()
     {
         var color = colors[Random.Range(0, colors.Length)];
-        foreach (var i in particleSystems)
+        foreach (var particles in particleSystems)
         {
-            i.startColor = color;
+            particles.startColor = color;
         }
     }
 }
