@@ -219,7 +219,7 @@ public class Box : IGameElement
         if (!access)
             return false;
 
-        Vector3 posCorrect = new Vector3(pointToMove.x, transform.position.y, (float)pointToMove.z);
+        Vector3 posCorrect = new Vector3(pointToMove.x, transform.position.y, pointToMove.z);
         CorrectPos(posCorrect, speed);
 
         // The old cell is freed before the new one is registered, so the box always occupies

@@ -114,11 +114,9 @@ public class GrassCutterAddiotionalSettings : MonoBehaviour {
 		} else if (typeAdditionalSettings.Equals(TypeAdditionalSettings.electricity)) {
 			// Only the electricity field is left unparented, so it does not follow this transform
 			// through the hierarchy.
-			ElectricityField electricityField__ = Resources.Load<ElectricityField>("Characters/Drone/Guns/ElectricityField");
-			electricityField = Instantiate(electricityField__);
+			electricityField = Instantiate(Resources.Load<ElectricityField>("Characters/Drone/Guns/ElectricityField"));
 		} else if (typeAdditionalSettings.Equals(TypeAdditionalSettings.pucks)) {
-			GunPowerball gunPucks__ = Resources.Load<GunPowerball>("Characters/Drone/Guns/GunPucks");
-			gunPucks = Instantiate(gunPucks__);
+			gunPucks = Instantiate(Resources.Load<GunPowerball>("Characters/Drone/Guns/GunPucks"));
 			gunPucks.transform.parent = transform;
 		}
 	}

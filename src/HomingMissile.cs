@@ -96,12 +96,9 @@ public class HomingMissile : MonoBehaviour
     {
         if(!homingEnable)
             return;
-        if(homingEnable)
-        {
-            if(target == null || !target.gameObject.activeInHierarchy){
-                FindTarget();
-                return;
-            }
+        if(target == null || !target.gameObject.activeInHierarchy){
+            FindTarget();
+            return;
         }
         rBody.velocity = this.transform.forward * speedMissile;
         // Turns at most speedRotation degrees per physics step, which sets the turning radius.

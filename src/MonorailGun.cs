@@ -93,9 +93,8 @@ public class MonorailGun : IGameElement
     void SortMinMax(ref int min, ref int max){
         if(min > max){
             int t = min;
-            int s = max;
+            min = max;
             max = t;
-            min = s;
         }
     }
 

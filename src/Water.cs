@@ -68,7 +68,7 @@ public class Water : IGameElement {
             SprayEx = (GameObject)Resources.Load ("SpecialEffects/SpEffectWater");
 		}
 		if (Spray == null) { 
-			Spray = Instantiate(SprayEx) as GameObject;
+			Spray = Instantiate(SprayEx);
 			Spray.SetActive (false); 
 		}
 	}

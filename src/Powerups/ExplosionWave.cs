@@ -40,8 +40,7 @@ namespace Powerups {
 				break;
 			case "DestructibleStaticObj":
 			case "DestructibleDynamicalObj":
-				var factory = other.GetComponent<DestructibleStaticObj>();
-				factory.Damage(damage);
+				other.GetComponent<DestructibleStaticObj>().Damage(damage);
 				break;
 			case "NotDestructibleDynamicalObj":
 				var bush = other.GetComponent<BushDefector>();
