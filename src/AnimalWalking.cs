@@ -104,14 +104,14 @@ public class AnimalWalking : MonoBehaviour {
 
     public void continiueMoving() {
         _paused = false;
-        goGOGO();
+        moveToGoingPos();
     }
 
     /// <summary>
     /// If the animal already stands on the target cell, it waits 0.1 s and picks another point in
     /// the same direction instead of moving zero distance.
     /// </summary>
-    private void goGOGO() {
+    private void moveToGoingPos() {
         if (paused) return;
         if (Point.GetPoint(transform.position) == Point.GetPoint(goingPos)) {
             StartCoroutine(CorrectVectorIfBusy());
@@ -180,7 +180,7 @@ public class AnimalWalking : MonoBehaviour {
                 selectNextPointAndGo();
                 return;
             }
-            goGOGO();
+            moveToGoingPos();
         }
     }
 

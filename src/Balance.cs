@@ -38,10 +38,10 @@ public class Balance
         }
     }
 
-    public static bool AddCoins(int numSoins)
+    public static bool AddCoins(int numCoins)
     {
         // This always returns true. A negative amount subtracts coins without any check.
-        NumCoins += numSoins;
+        NumCoins += numCoins;
         EventManager.DispatchEvent(UPDATE_NUM_COINS);
         return true;
     }

@@ -9,7 +9,7 @@ namespace Powerups
 		/// Maps level type to level number to the maximum number of pickups; levels not listed use
 		/// DEFAULT_NUM_POWERUPS.
 		/// </summary>
-		private static Dictionary<string, Dictionary<byte, byte>> DELAYS_FOR_LEVELS = new Dictionary<string, Dictionary<byte, byte>>{
+		private static Dictionary<string, Dictionary<byte, byte>> NUM_POWERUPS_FOR_LEVELS = new Dictionary<string, Dictionary<byte, byte>>{
             {
                 "Normal",
                 new Dictionary<byte, byte>(){
@@ -27,9 +27,9 @@ namespace Powerups
         private const byte DEFAULT_NUM_POWERUPS = 5;
 		static byte MaximumCount {
             get {
-				if (DELAYS_FOR_LEVELS.ContainsKey(LevelManager.CurrentType) && DELAYS_FOR_LEVELS[LevelManager.CurrentType].ContainsKey(LevelManager.CurrentLevel))
+				if (NUM_POWERUPS_FOR_LEVELS.ContainsKey(LevelManager.CurrentType) && NUM_POWERUPS_FOR_LEVELS[LevelManager.CurrentType].ContainsKey(LevelManager.CurrentLevel))
 				{
-					return DELAYS_FOR_LEVELS[LevelManager.CurrentType][LevelManager.CurrentLevel];
+					return NUM_POWERUPS_FOR_LEVELS[LevelManager.CurrentType][LevelManager.CurrentLevel];
 				} else
 				{
 					return DEFAULT_NUM_POWERUPS;
