@@ -28,8 +28,8 @@ public class LabelFly : MonoBehaviour {
 		textMesh.fontSize = fontSize;
 	}
 
-	public void show(string value, Vector3 position, bool activatEenergyIcon) {
-		iconEnergy.SetActive(activatEenergyIcon);
+	public void show(string value, Vector3 position, bool activateEnergyIcon) {
+		iconEnergy.SetActive(activateEnergyIcon);
 
 		textMesh.text = value;
 		transform.position = position;
@@ -37,12 +37,7 @@ public class LabelFly : MonoBehaviour {
 
 		// Example: a label shown at y = 1.5 ends its flight at y = 4.5.
 		float finishY = position.y + HEIGHT_FLY;
-		tween.MoveTo(
-			FensaviaTween.Hash(
-				new object[]{"y", finishY, "velocity", VELOCITY_FLY}
-			),
-			hide
-		);
+		tween.MoveTo(FensaviaTween.Hash("y", finishY, "velocity", VELOCITY_FLY), hide);
 	}
 
 	private void hide() {

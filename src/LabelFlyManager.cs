@@ -21,21 +21,20 @@ public class LabelFlyManager : MonoBehaviour {
 	}
 
 	public static void ShowLabel(string value, Vector3 position, Color colorLabel,
-		int fontSize = 48, bool activatEenergyIcon = false) {
+		int fontSize = 48, bool activateEnergyIcon = false) {
 		// Without an instance in the scene the call logs an error and shows nothing.
 		if (root == null) { Debug.LogError("Add LabelFlyManager On Scene"); return; }
 
-		root.showLabel(value, position, colorLabel, fontSize, activatEenergyIcon);
+		root.showLabel(value, position, colorLabel, fontSize, activateEnergyIcon);
 	}
 
-	private void showLabel(string value, Vector3 position, Color colorLabel, int fontSize, bool activatEenergyIcon) {
-		float height = 1.5f;
+	private void showLabel(string value, Vector3 position, Color colorLabel, int fontSize, bool activateEnergyIcon) {
 		// The caller's y is ignored; every label starts at height 1.5.
-		position.y = height;
+		position.y = 1.5f;
 
 		LabelFly lb = pool.createObject<LabelFly>(exampleLabelFly);
 		lb.init(colorLabel, fontSize);
-		lb.show(value, position, activatEenergyIcon);
+		lb.show(value, position, activateEnergyIcon);
 
 	}
 }

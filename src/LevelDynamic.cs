@@ -25,8 +25,7 @@ public class LevelDynamic : MonoBehaviour
 		{
 			// Complexity grows 0.05 per level from 0.35 and caps at 0.75; level 4 gives 0.55, and
 			// level 8 onward gives 0.75.
-			float STEP = 0.05f * _CurrentNumLevel;
-			float complexity = START_COMPLEXITY + STEP;
+			float complexity = START_COMPLEXITY + STEP * _CurrentNumLevel;
 			if (complexity >= MAX_COMPLEXITY)
 				complexity = MAX_COMPLEXITY;
 			

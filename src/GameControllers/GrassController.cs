@@ -63,7 +63,7 @@ namespace GameControllers
 		{
 			this.count--;
 			// Progress is the cut fraction; e.g. 40 grass with 10 left gives 0.75 and 75%.
-			_progress = 1.0f - (float)count / (float)totalCount;
+			_progress = 1.0f - (float)count / totalCount;
             _percent = Mathf.RoundToInt(_progress * 100);
             // Rounding may show 100 while grass remains (e.g. 1 of 300 left gives 99.67); it is
             // held at 99 until the last blade is cut.
