@@ -52,7 +52,7 @@ public class GrassCutter : MonoBehaviour, IGoingObjects
         EventManager.AddEventListener("startGame", StartGame);
         initSpEffects();
         audioController = gameObject.GetComponent<AudioController>();
-        moveController = gameObject.AddComponent<MoveControllerGrCut>() as MoveControllerGrCut;
+        moveController = gameObject.AddComponent<MoveControllerGrCut>();
         moveController.SetBodyToRotate(bodyForRotate);
         fuelController = gameObject.AddComponent<FuelController>();
         fuelController.Init(this);
@@ -116,10 +116,10 @@ public class GrassCutter : MonoBehaviour, IGoingObjects
     void addLamp()
     {
         GameObject lampPref = Resources.Load<GameObject>("GameElements/AdditionalElements/CharacterLight");
-        Transform lampIst = Instantiate(lampPref.transform);
-        lampIst.parent = transform;
+        Transform lamp = Instantiate(lampPref.transform);
+        lamp.parent = transform;
         // Lamp is centred on the mower, keeping the prefab's height.
-        lampIst.localPosition = new Vector3(0, lampIst.localPosition.y, 0);
+        lamp.localPosition = new Vector3(0, lamp.localPosition.y, 0);
     }
 
     void StartGame()

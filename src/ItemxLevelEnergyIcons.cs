@@ -21,10 +21,10 @@ public class ItemxLevelEnergyIcons : MonoBehaviour {
 			// In the maximum-level case only the final icon is shown; all the others stay off.
 			icons[icons.Length - 1].SetActive(true);
 		} else {
-			int cl = Data.FuelData.CurrentLevel;
+			int currentLevel = Data.FuelData.CurrentLevel;
 			// CurrentLevel must not exceed icons.Length, or indexing runs past the end of the
 			// array.
-			for (int i = 0; i < cl; i++) {
+			for (int i = 0; i < currentLevel; i++) {
 				icons[i].SetActive(true);
 			}
 		}

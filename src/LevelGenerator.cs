@@ -209,21 +209,21 @@ public class LevelGenerator : MonoBehaviour
 			// vertical free run.
 			if (!cells[prevColumnIindex, j].isWall && cells[indexColumn, j].isWall)
 			{
-				bool hasHod = false;
+				bool hasPassage = false;
 
 				List<Cell> neighborCell = getNeighborsFreeCell(prevColumnIindex, j);
 				foreach (Cell item in neighborCell)
 				{
 					if (!cells[indexColumn, item.j].isWall)
 					{
-						hasHod = true;
+						hasPassage = true;
 						break;
 					}
 				}
 
 				// If no passage exists, the wall is opened and all earlier columns are rechecked
 				// from the first.
-				if (!hasHod)
+				if (!hasPassage)
 				{
 					cells[indexColumn, j].setFreeState();
 
