@@ -75,16 +75,16 @@ public class PauseScreen : MonoBehaviour {
             LevelManager.AnywayOpenMainPackSelectLevelAfterComplete=false;
             LevelManager.AnywayOpenMainLevelAfterComplete=0;
         }
-        // Normal, super pack and Dynamical levels all return to scene 2, and Christmas returns to
-        // scene 15. Any other type loads nothing.
+        // Normal, super pack and Dynamical levels all return to the level select, and Christmas
+        // returns to the Christmas levels. Any other type loads nothing.
         if (LevelManager.CurrentType.Equals("Normal")) {
-            PreloaderGame.ShowAndLoadScene(2);
+            PreloaderGame.ShowAndLoadScene(Scenes.SelectLevel);
         } else if (LevelManager.IsSuperPack(LevelManager.CurrentType)) {
-            PreloaderGame.ShowAndLoadScene(2);
+            PreloaderGame.ShowAndLoadScene(Scenes.SelectLevel);
         } else if (LevelManager.CurrentType.Equals("Dynamical")) {
-            PreloaderGame.ShowAndLoadScene(2);
+            PreloaderGame.ShowAndLoadScene(Scenes.SelectLevel);
         } else if (LevelManager.CurrentType.Equals("Christmas")) {
-            PreloaderGame.ShowAndLoadScene(15);
+            PreloaderGame.ShowAndLoadScene(Scenes.ChristmasLevels);
         }
     }
 
@@ -92,7 +92,7 @@ public class PauseScreen : MonoBehaviour {
         ResetSecretLevelsState();
         EventManager.DispatchEvent("clear_dynamic_level_progress");
         setDefaultTimeScale();
-        PreloaderGame.ShowAndLoadScene(1);
+        PreloaderGame.ShowAndLoadScene(Scenes.StartScreen);
     }
 	
 	void ResetSecretLevelsState () {

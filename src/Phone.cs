@@ -111,7 +111,7 @@ public class Phone : MonoBehaviour {
 	//	Отклонить сообщение 
 	public void pressButtonDecline () {
 		audioSource.Stop();
-		PreloaderGame.ShowAndLoadScene(4);
+		PreloaderGame.ShowAndLoadScene((int)ScenesList.ScenesName.Intro);
 	}
 
 	private void showCommics () {
@@ -121,7 +121,7 @@ public class Phone : MonoBehaviour {
 	}
 
 	private void pushGame () {
-		PreloaderGame.ShowAndLoadScene(3);
+		PreloaderGame.ShowAndLoadScene(Scenes.Game);
 	}
 	
 	//	scene -----
