@@ -19,7 +19,7 @@ public class HintAppears : MonoBehaviour {
             return;
         }
         // No level has a hint in phrases yet, so on any level the hint hides at once.
-        if(phrases.ContainsKey((int)LevelManager.CurrentLevel)) {
+        if(phrases.ContainsKey(LevelManager.CurrentLevel)) {
             Show();
         } else {
             Hide();
@@ -28,7 +28,7 @@ public class HintAppears : MonoBehaviour {
 
     void Show () {
         EventManager.AddEventListener("startGame", Hide);
-        label.text=Phrase.GetPhrase(phrases[(int)LevelManager.CurrentLevel]);
+        label.text=Phrase.GetPhrase(phrases[LevelManager.CurrentLevel]);
     }
     void Hide () {
         // Hiding records the shown flag, including the case where the hint was never displayed.

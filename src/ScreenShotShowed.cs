@@ -35,7 +35,6 @@ public class ScreenShotShowed : MonoBehaviour
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();
 
-        Sprite sprt = Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), Vector2.zero);
-        image.overrideSprite = sprt;
+        image.overrideSprite = Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), Vector2.zero);
     }
 }

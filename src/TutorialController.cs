@@ -49,9 +49,9 @@ public class TutorialController : MonoBehaviour
             return;
         }
 
-        if (!this.Showed && MESSAGES.ContainsKey((int)LevelManager.CurrentLevel))
+        if (!this.Showed && MESSAGES.ContainsKey(LevelManager.CurrentLevel))
         {
-            this.msgs = MESSAGES[(int)LevelManager.CurrentLevel];
+            this.msgs = MESSAGES[LevelManager.CurrentLevel];
         }
 
         // With nothing to show (already seen, or no entry for this level) the object is removed
@@ -106,7 +106,7 @@ public class TutorialController : MonoBehaviour
     {
         get
         {
-            return !(PlayerPrefs.GetInt(this.GetKey(), 0) == 0);
+            return PlayerPrefs.GetInt(this.GetKey(), 0) != 0;
         }
     }
 

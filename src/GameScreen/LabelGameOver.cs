@@ -5,11 +5,11 @@ using UnityEngine.UI;
 
 namespace GameScreen
 {
+	/// <summary>
+	/// Fades this object's Text and Image in from transparent each time it is enabled.
+	/// </summary>
 	public class LabelGameOver : MonoBehaviour
 	{
-		/// <summary>
-		/// Fades this object's Text and Image in from transparent each time it is enabled.
-		/// </summary>
 		private WaitForEndOfFrame waitForEndOfFrame;
 
 		public void show()
