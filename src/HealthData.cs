@@ -26,10 +26,9 @@ public class HealthData : MonoBehaviour
     private const int DEFAULT_NUM_HP = 5;
 
     /// <summary>
-    /// 1800 seconds, which is 30 minutes, per restored HP. The literal 1800 below is the same
-    /// interval and must change with it.
+    /// 1800 seconds, which is 30 minutes, per restored HP.
     /// </summary>
-    public const double DELAY_TO_REESTABLSIH = 1800;
+    public const long DELAY_TO_REESTABLSIH = 1800;
 
     public static int MAXIMAL_LEVEL { get { return LEVELS.Length - 1; } }
     public static int MaximumHP { get { return DEFAULT_NUM_HP + CurrentLevel; } }
@@ -180,7 +179,7 @@ public class HealthData : MonoBehaviour
             {
                 // Moves the start forward by only the intervals that were consumed, so partial
                 // progress toward the next HP is kept.
-                TimeStartReestablish += num * 1800;
+                TimeStartReestablish += num * DELAY_TO_REESTABLSIH;
             }
             else
             {
@@ -206,14 +205,14 @@ public class HealthData : MonoBehaviour
 
         long timeNow = (long)TimeManager.GetCurrentTime().Subtract(DateTime.MinValue).TotalSeconds;
         
-        long time = TimeStartReestablish + 1800 - timeNow ;
+        long time = TimeStartReestablish + DELAY_TO_REESTABLSIH - timeNow ;
 
         // A remaining time above one interval (a start ahead of the clock) is reset to one full
         // interval from now, so now is stored as the new start.
         if (time > HealthData.DELAY_TO_REESTABLSIH)
         {
             TimeStartReestablish = (long)TimeManager.GetCurrentTime().Subtract(DateTime.MinValue).TotalSeconds;
-            return 1800;
+            return DELAY_TO_REESTABLSIH;
         }
         else if (time < 0)
         {
