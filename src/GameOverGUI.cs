@@ -111,7 +111,7 @@ public class GameOverGUI : MonoBehaviour
 		}
 
 		// Coin balance before the reward, passed on to the clear screen.
-		int dStartums = Balance.GetNumCoins();
+		int oldNumCoins = Balance.GetNumCoins();
 		bool firstReward;
 		Balance.GetReward(level_type, nLevel, numStars, out firstReward);
 
@@ -120,7 +120,7 @@ public class GameOverGUI : MonoBehaviour
 		// Equal to the record also counts as a record.
 		bool rec = time <= recordTime;
 
-		levelClear.Show(nLevel, time, recordTime, rec, rewardUpgraded, energyUpgraded, hpUpgraded, numStars, dStartums, firstReward, powerupUpgrade);
+		levelClear.Show(nLevel, time, recordTime, rec, rewardUpgraded, energyUpgraded, hpUpgraded, numStars, oldNumCoins, firstReward, powerupUpgrade);
 		hideGameGUI();
 		StatDevToDev.LevelComplete(firstReward, nLevel, level_type, numStars, TimeController.Seconds, grassController.percent);
 	}
@@ -159,7 +159,7 @@ public class GameOverGUI : MonoBehaviour
 	bool dynamicLevelAndGreateScore()
 	{
 		bool dynamicLevel = LevelManager.CurrentType.Equals("Dynamical");
-		return dynamicLevel && LevelDynamic.CurrentResult >= 500;
+		return dynamicLevel && LevelDynamic.CurrentResult >= LevelDynamic.NUM_GREATE_SCORE;
 	}
 
 	private void OnDestroy()

@@ -9,7 +9,7 @@ public class ItemInfoRank : MonoBehaviour {
 	/// <summary>
 	/// Index of the rank shown by this item; the range is limited to 0–15 in the inspector.
 	/// </summary>
-	[SerializeField][Range(0,15)]int indexStatus;
+	[SerializeField][Range(0,Data.RankData.MAX_RANK)]int indexStatus;
 
 	private void setInfoItem () {
 		if(labelNumStar!=null){

@@ -23,9 +23,7 @@ public class ItemUserLevel : MonoBehaviour {
   private void Awake() {
     waitForEndOfFrame = new WaitForEndOfFrame();
 
-    // Rank index 15 is treated as the top rank here and in initLabelToNextLevel, so both checks
-    // must change together.
-    if (RankData.GetCurrentIndexRank() == 15) {
+    if (RankData.GetCurrentIndexRank() == RankData.MAX_RANK) {
       AchievementsManager.RegisterAction("LEVEL_GOD");
     }
   }
@@ -33,10 +31,10 @@ public class ItemUserLevel : MonoBehaviour {
   private void OnEnable() {
     // The refresh runs as a coroutine so it can wait for the end of the frame before reading rank
     // and star data.
-    StartCoroutine(udateData());
+    StartCoroutine(updateData());
   }
 
-  private IEnumerator udateData() {
+  private IEnumerator updateData() {
     yield return waitForEndOfFrame;
 
     setNumLevel();
@@ -51,7 +49,7 @@ public class ItemUserLevel : MonoBehaviour {
   /// the next-rank icon and bar are hidden.
   /// </summary>
   private void initLabelToNextLevel() {
-    if (RankData.GetCurrentIndexRank() == 15) {
+    if (RankData.GetCurrentIndexRank() == RankData.MAX_RANK) {
       starsToNextLevel.text = "MAXIMAL RANK";
       if (iconNextRank != null) { iconNextRank.gameObject.SetActive(false); }
       if (progressbarToNextRank != null) { progressbarToNextRank.gameObject.SetActive(false); }

@@ -102,7 +102,7 @@ public class LevelData
     {
         bool state = true;
 
-        for (int i = 1; i <= 4; i++)
+        for (int i = 1; i <= Data.SuperPackData.NUM_LEVELS; i++)
         {
             foreach (var type in LevelManager.SECRET_TYPES)
             {
@@ -142,7 +142,7 @@ public class LevelData
             }
             else
             {
-                return (LevelData.Status)PlayerPrefs.GetInt(STATUS + numLevel, 0); ;
+                return (LevelData.Status)PlayerPrefs.GetInt(STATUS + numLevel, 0);
             }
         }
         else

@@ -89,12 +89,13 @@ public class LevelManager {
     }
 
     bool state = true;
-    // Below 108, a level counts as reachable if the next one is already unblocked. From 108 up,
-    // the level itself must be complete. Either way, completing the previous level also opens it.
-    if (level < 108) {
+    // Below the last level, a level counts as reachable if the next one is already unblocked. From
+    // the last level up, the level itself must be complete. Either way, completing the previous
+    // level also opens it.
+    if (level < LevelData.NUM_LEVELS) {
       state = LevelData.GetStatus(level + 1, typeLevel) == LevelData.Status.unblock;
     } else {
-      if (LevelData.LevelComplete(level, typeLevel)) { state = true; } else { state = false; }
+      state = LevelData.LevelComplete(level, typeLevel);
     }
     if (state || LevelData.LevelComplete(level - 1, typeLevel))
       return OpenLevelNum(level, typeLevel);
