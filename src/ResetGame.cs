@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Component that erases all saved progress on Start, then loads scene index 1.
+/// Component that erases all saved progress on Start, then loads the start screen.
 /// </summary>
 public class ResetGame : MonoBehaviour
 {
@@ -11,6 +11,6 @@ public class ResetGame : MonoBehaviour
 		// prizes.
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.Save();
-		PreloaderGame.ShowAndLoadScene(1);
+		PreloaderGame.ShowAndLoadScene(Scenes.StartScreen);
 	}
 }
