@@ -47,9 +47,7 @@ public class ButtonAd : MonoBehaviour
 
 	void InitState()
 	{
-		bool available = true;
-
         // Shown only on mobile platforms.
-        gameObject.SetActive(StateItemForPlatform.IsMobile() && available);
+        gameObject.SetActive(StateItemForPlatform.IsMobile());
 	}
 }

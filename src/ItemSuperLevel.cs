@@ -53,9 +53,9 @@ public class ItemSuperLevel : MonoBehaviour {
 		initStars();
 	}
 	
-	void setState (GameObject[] objcts, bool stateActive){
-		foreach(GameObject hGui in objcts){
-			hGui.SetActive(stateActive);
+	void setState (GameObject[] objects, bool stateActive){
+		foreach(GameObject obj in objects){
+			obj.SetActive(stateActive);
 		}
 	}
 	

@@ -67,9 +67,9 @@ public class MonitorSelectorGUI : MonoBehaviour
         // With one monitor the arrow images are greyed to show switching is off.
         Color color = (numMonitors > 1) ? colorDefault : colorDeactivated;
 
-        foreach(Image imgae in images)
+        foreach(Image image in images)
         {
-            imgae.color = color;
+            image.color = color;
         }
     }
 

@@ -16,10 +16,10 @@ public class MyLawnMowerPreview : MonoBehaviour {
   private void UpdateState() {
     // The previous copy is destroyed before a new one is made, so only one preview exists at a
     // time.
-    if (lawnMower != null) { Destroy(lawnMower.gameObject); }
+    if (lawnMower != null) { Destroy(lawnMower); }
 		string nameCurrentCharacter = Data.CharactersData.GetNameCurrentCharacter();
 		GameObject mower = Resources.Load<GameObject>("Characters/" + nameCurrentCharacter);
-		lawnMower = Instantiate(mower) as GameObject;
+		lawnMower = Instantiate(mower);
 		// Movement, fuel, cutting, physics, audio and trail components are removed so the copy is
 		// display-only.
 		Destroy(lawnMower.GetComponent<MoveControllerGrCut>());

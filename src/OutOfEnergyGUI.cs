@@ -96,10 +96,7 @@ public class OutOfEnergyGUI : MonoBehaviour {
     public void buyContinousGame () {
         // Both the first and second callbacks resume play, so either ad outcome continues the
         // game; the third only hides the continue labels.
-        AdManager.ShowAd("AdditionalEnergyRewarded", 
-            new Utils.Delegates.Callback(continousGame),
-            new Utils.Delegates.Callback(continousGame), 
-            new Utils.Delegates.Callback(HideButtonCont));
+        AdManager.ShowAd("AdditionalEnergyRewarded", continousGame, continousGame, HideButtonCont);
     }
 
     private void HideButtonCont () {

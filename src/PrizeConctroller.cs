@@ -13,13 +13,11 @@ public class PrizeConctroller {
         if (typePrize.Equals("prize_super_pack_opened"))
             return;
 
-        var already = PrizeData.PrizeGiving(typePrize);
-        if (already)
+        if (PrizeData.PrizeGiving(typePrize))
             return;
 
         if (typePrize.Equals("prize_master_pack_opened")) {
-            var namePrize = "MASTER PACK";
-            WundowUnblock.Show(namePrize, actionAfterGetPrize);
+            WundowUnblock.Show("MASTER PACK", actionAfterGetPrize);
             // Marked as given right after the window is shown, so later calls with this key return
             // early.
             PrizeData.SetPrizeStateGiving(typePrize);
