@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Events;
 
 namespace Controls {
 /// <summary>
@@ -20,8 +19,8 @@ public class ControlInfoLabel : MonoBehaviour {
     private void OnEnable () {
         // Refreshes at once so the hint is right before any controller change event.
         changeControllerSkin();
-        EventManager.AddEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, new UnityAction(changeControllerSkin));
-        EventManager.AddEventListener("CHANGE_TYPE_CONTROL_TO_KEYBOARD", new UnityAction(changeControllerSkin));
+        EventManager.AddEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, changeControllerSkin);
+        EventManager.AddEventListener("CHANGE_TYPE_CONTROL_TO_KEYBOARD", changeControllerSkin);
     }
 
     //  Обновляет изображение и подпись под текущий контроллер
@@ -38,10 +37,9 @@ public class ControlInfoLabel : MonoBehaviour {
     }
 
     private void OnDisable () {
-        // A new UnityAction for the same method is used for removal, relying on delegate equality
-        // to match the added one.
-        EventManager.RemoveEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, new UnityAction(changeControllerSkin));
-        EventManager.RemoveEventListener("CHANGE_TYPE_CONTROL_TO_KEYBOARD", new UnityAction(changeControllerSkin));
+        // The same method is removed as was added: delegates of one method compare equal.
+        EventManager.RemoveEventListener(ControlManager.EVENT_CHANGE_CONTROLLER, changeControllerSkin);
+        EventManager.RemoveEventListener("CHANGE_TYPE_CONTROL_TO_KEYBOARD", changeControllerSkin);
     }
 }
 }
