@@ -24,9 +24,9 @@ public class StatDevToDev
 		Write("LevelDynamicalComplete", result);
 	}
 
-	public static void InAppPurchase(string idGood, string typeGood, int numGood, int coins, int num, int balance)
+	public static void InAppPurchase(string idGood, string typeGood, int numGood, int coins, int oldBalance, int balance)
 	{
-		Write("InAppPurchase", idGood, typeGood, numGood, coins, num, balance);
+		Write("InAppPurchase", idGood, typeGood, numGood, coins, oldBalance, balance);
 	}
 
 	public static void ActivatePowerup(string powerup)
