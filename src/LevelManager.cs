@@ -89,9 +89,9 @@ public class LevelManager {
     }
 
     bool state = true;
-    // Below the last level, a level counts as reachable if the next one is already unblocked. From
-    // the last level up, the level itself must be complete. Either way, completing the previous
-    // level also opens it.
+    // Below the last normal level, a level counts as reachable if the next one is already
+    // unblocked. From there up, the level itself must be complete. Either way, completing the
+    // previous level also opens it.
     if (level < LevelData.NUM_LEVELS) {
       state = LevelData.GetStatus(level + 1, typeLevel) == LevelData.Status.unblock;
     } else {
